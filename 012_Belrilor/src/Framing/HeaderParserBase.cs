@@ -1,0 +1,60 @@
+using g8dXbGs51r99qVBUCG;
+using iKyItCaYNFXGOaADAC;
+using PUv5wE9hTWVEilOsYZ;
+
+namespace Framing
+{
+	internal abstract class HeaderParserBase : ObjectConverter
+	{
+		private const byte AbortCommand = 0x80;
+
+		private const byte ToggleBit = 0x10;
+
+		// Abort code: toggle bit not alternated.
+		private const long AbortToggleNotAlternated = 0x05030000L;
+
+		// Abort code: command specifier not valid or unknown.
+		private const long AbortInvalidCommand = 0x05040001L;
+
+		protected bool expedited;
+
+		protected bool toggle;
+
+		protected bool CheckSegmentResponse(byte[] frame, byte expectedCommand, byte commandMask)
+		{
+			if (frame[0] == AbortCommand)
+			{
+				lPN8Zf3Sbw = ParseStep.AbortReceived;
+				pMu8Q4hXc0 = FrameState.Aborted;
+				dp = yvk8tjE258(frame);
+				return false;
+			}
+
+			// Only bits selected by commandMask are compared, so toggle and other flag bits do not
+			// cause a mismatch.
+			if ((frame[0] & commandMask) != expectedCommand)
+			{
+				lPN8Zf3Sbw = ParseStep.SendAbort;
+				pMu8Q4hXc0 = FrameState.Aborted;
+				dp = AbortInvalidCommand;
+				return false;
+			}
+
+			bool toggleSet = (frame[0] & ToggleBit) != 0;
+			// Each accepted segment must flip the toggle bit; a repeated value means a lost or
+			// duplicated segment.
+			if (toggleSet != toggle)
+			{
+				lPN8Zf3Sbw = ParseStep.SendAbort;
+				pMu8Q4hXc0 = FrameState.Aborted;
+				dp = AbortToggleNotAlternated;
+				return false;
+			}
+
+			// Flipped only after all checks pass, so a rejected frame leaves the expected toggle
+			// unchanged.
+			toggle = !toggle;
+			return true;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+namespace MultimediaTimers {
+	internal class MultimediaTimer : Core.ManagedBase, IDisposable {
+		private delegate void MultimediaTimerCallback(int id, int msg, int user, int param1, int param2);
+		[System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "timeSetEvent")]
+		private static extern int TimeSetEvent(int p0, int p1, MultimediaTimer.MultimediaTimerCallback p2, int p3, int p4);
+		[System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "timeKillEvent")]
+		private static extern int TimeKillEvent(int p0);
+		private object elapsedHandler;
+		private object timerCallback;
+		private int timerId;
+		private bool disposed;
+		public MultimediaTimer(Callbacks.ActionHandler onTimerElapsed, int periodMs) {
+			elapsedHandler = onTimerElapsed;
+			// The delegate is kept in a field so the garbage collector cannot reclaim it while
+			// winmm still calls it.
+			timerCallback = new MultimediaTimer.MultimediaTimerCallback(OnTimerTick);
+			// Periodic event (last argument 1) with resolution 0; a returned id of 0 means the
+			// timer was not created.
+			timerId = TimeSetEvent(periodMs, 0, (MultimediaTimer.MultimediaTimerCallback)timerCallback, 0, 1);
+			if (timerId == 0) {
+				throw new System.Runtime.InteropServices.ExternalException(ResourceLoading.ResourceLoader.ReadEncodedString(15162));
+			}
+		}
+		public virtual void Dispose() {
+			if (disposed == false) {
+				TimeKillEvent(timerId);
+				disposed = true;
+				// Clearing the handler makes any tick already in flight skip the call.
+				elapsedHandler = null;
+				timerCallback = null;
+				GC.SuppressFinalize(this);
+			}
+		}
+		private void OnTimerTick(int _, int _1, int _2, int _3, int _4) {
+			// Exceptions from the handler are swallowed so they never escape into the winmm
+			// callback thread.
+			if (elapsedHandler != null) {
+				try {
+					((Callbacks.ActionHandler)elapsedHandler).Invoke();
+				} catch {}
+			}
+		}
+	} // internal class MultimediaTimer
+} // namespace MultimediaTimers
