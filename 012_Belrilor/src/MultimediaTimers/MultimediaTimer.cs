@@ -16,8 +16,12 @@ namespace MultimediaTimers {
 			// winmm still calls it.
 			timerCallback = new MultimediaTimer.MultimediaTimerCallback(OnTimerTick);
 			// Periodic event (last argument 1) with resolution 0; a returned id of 0 means the
-			// timer was not created.
-			timerId = TimeSetEvent(periodMs, 0, (MultimediaTimer.MultimediaTimerCallback)timerCallback, 0, 1);
+			// timer was not created. Without winmm there is no multimedia timer either.
+			try {
+				timerId = TimeSetEvent(periodMs, 0, (MultimediaTimer.MultimediaTimerCallback)timerCallback, 0, 1);
+			} catch (DllNotFoundException) {
+				timerId = 0;
+			}
 			if (timerId == 0) {
 				throw new System.Runtime.InteropServices.ExternalException(ResourceLoading.ResourceLoader.ReadEncodedString(15162));
 			}

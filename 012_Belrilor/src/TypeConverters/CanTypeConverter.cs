@@ -30,7 +30,7 @@ namespace TypeConverters
 				res.set_Data(i, canMessage[i]);
 			// The time stamp is narrowed to uint on the way out.
 			res.TimeStamp                    = (uint)canMessage.TimeStamp;
-			res.FrameType                    = canMessage.FrameType;
+			res.FrameType                    = (Belrilor.Vci3.Bal.Can.CanMsgFrameType)canMessage.FrameType;
 			res.RemoteTransmissionRequest    = canMessage.RemoteTransmissionRequest;
 			res.SelfReceptionRequest         = canMessage.SelfReceptionRequest;
 			return res;
@@ -46,7 +46,7 @@ namespace TypeConverters
 			for (int i = 0; i < canMessage.DataLength; i++)
 				res[i] = canMessage.get_Data(i);
 			res.TimeStamp                = canMessage.TimeStamp;
-			res.FrameType                = canMessage.FrameType;
+			res.FrameType                = (Belrilor.ProtocolEngines.CanOpen.CanMsgFrameType)canMessage.FrameType;
 			res.RemoteTransmissionRequest= canMessage.RemoteTransmissionRequest;
             res.SelfReceptionRequest     = canMessage.SelfReceptionRequest;
             // PossibleOverrun is set only in this direction; ToVci3Message does not copy it.

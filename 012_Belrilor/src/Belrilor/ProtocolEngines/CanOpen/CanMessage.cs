@@ -17,8 +17,8 @@ namespace Belrilor.ProtocolEngines.CanOpen {
 			set { message.DataLength = value; }
 		}
 		public CanMsgFrameType FrameType {
-			get { return message.FrameType; }
-			set { message.FrameType = value; }
+			get { return (CanMsgFrameType)message.FrameType; }
+			set { message.FrameType = (Belrilor.Vci3.Bal.Can.CanMsgFrameType)value; }
 		}
 		public CanId CanId {
 			// The extended-format flag travels with the identifier so a 29-bit id is not read back

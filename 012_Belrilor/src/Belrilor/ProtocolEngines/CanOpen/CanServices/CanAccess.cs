@@ -51,7 +51,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         }
                     }
 
-                    return canController.IsLineRunning();
+                    return canController.IsLineRunning;
                 }
             }
 
@@ -61,7 +61,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    this.canController.SetLineRunning(value);
+                    this.canController.IsLineRunning = value;
                 }
             }
         }
@@ -76,7 +76,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    return this.canController.HasErrorOverrun();
+                    return this.canController.Overrun;
                 }
             }
         }
@@ -86,7 +86,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         public virtual bool IsConfigured {
             // Not locked and not checked for disposal, unlike the other properties.
             get {
-                return this.canController.HasVciDevice();
+                return this.canController.HasVciDevice;
             }
         }
 
@@ -99,7 +99,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    return this.canController.Bitrate();
+                    return this.canController.Bitrate;
                 }
             }
 
@@ -109,7 +109,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    this.canController.SetBitrate(value);
+                    this.canController.Bitrate = value;
                 }
             }
         }
@@ -123,7 +123,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    return this.canController.OperatingMode();
+                    return this.canController.OperatingMode;
                 }
             }
 
@@ -134,7 +134,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    this.canController.SetOperatingMode(value);
+                    this.canController.OperatingMode = value;
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         throw new ObjectDisposedException(this.ToString());
                     }
 
-                    return (Controller)this.canController.ActiveController();
+                    return (Controller)this.canController.ActiveController;
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         /// <value>An instance of the <b>ControllerCollection</b>.</value>
         public virtual ControllerCollection AvailableControllers {
             get {
-                return (ControllerCollection)this.canController.Controllers();
+                return (ControllerCollection)this.canController.Controllers;
             }
         }
 
@@ -364,7 +364,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                     }
                 }
 
-                if (!this.canController.IsLineRunning())
+                if (!this.canController.IsLineRunning)
                 {
                     throw new DisconnectedException(ResourceLoading.ResourceLoader.ReadEncodedString(612));
                 }
@@ -373,7 +373,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                 // 101 sends and roughly 100 ms or more of waiting. The 101st failure throws
                 // CanAccessException instead of retrying.
                 int timeoutCounter = 0;
-                bool retVal = this.canController.MessageWriter().SendMessage(TypeConverters.CanTypeConverter.ToVci3Message(message));
+                bool retVal = this.canController.MessageWriter.SendMessage(TypeConverters.CanTypeConverter.ToVci3Message(message));
 
                 // Yields the rest of the time slice so other threads, such as the receive thread,
                 // can run right after the first send attempt.
@@ -389,7 +389,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                     timeoutCounter++;
 
                     System.Threading.Thread.Sleep(1);
-                    retVal = this.canController.MessageWriter().SendMessage(TypeConverters.CanTypeConverter.ToVci3Message(message));
+                    retVal = this.canController.MessageWriter.SendMessage(TypeConverters.CanTypeConverter.ToVci3Message(message));
                 }
 
                 // Reads incoming frames here as well, so replies to this frame can be queued
@@ -673,10 +673,10 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         internal void ReceiveMessages()
         {
             lock (this.messageQueues) {
-                lock (this.canController.SyncRoot()) {
+                lock (this.canController.SyncRoot) {
                     Belrilor.Vci3.Bal.Can.CanMessage message;
 
-                    if (this.canController.MessageReader() != null)
+                    if (this.canController.MessageReader != null)
                     {
                         bool received = true;
 
@@ -684,7 +684,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         // held. The loop stops early once the reader reports no frame.
                         for (int i = 0; i < 50 && received; i++)
                         {
-                            received = ((Belrilor.Vci3.Bal.Can.ICanMessageReader)this.canController.MessageReader()).ReadMessage(out message);
+                            received = ((Belrilor.Vci3.Bal.Can.ICanMessageReader)this.canController.MessageReader).ReadMessage(out message);
 
                             if (received)
                             {

@@ -3,9 +3,6 @@ using System.Xml.Serialization;
 using Belrilor.Vci3.Bal.Can;
 using Belrilor.Vci3.Bal;
 using Belrilor.Vci3;
-using Belrilor.Vci3.Bal.Can.CanOpen;
-using Belrilor.Protocols.StandardLayer;
-using Belrilor.Protocols.CanOpenLayer;
 
 namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
 {

@@ -405,7 +405,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                             {
                                 // Copies the received bytes into the stored array in place, so
                                 // callers of ReadPdo holding that array see the update.
-                                message.GetData(data);
+                                Array.Copy(message.GetData(), data, Math.Min(data.Length, message.DataLength));
                                 isAvailable = true;
                             }
                             else
@@ -424,14 +424,14 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                                 {
                                     // BeginInvoke does not wait, so this thread keeps reading
                                     // while the handler runs later on the UI thread.
-                                    m_Control.BeginInvoke(tmpEventHandler, this, new PdoEventArgs(message.CanId, message.Data));
+                                    m_Control.BeginInvoke(tmpEventHandler, this, new PdoEventArgs(message.CanId, message.GetData()));
                                 }
                                 else
                                 {
                                     // Without a control, or when already on its thread, handlers
                                     // run on the reception thread and delay further reception
                                     // until they return.
-                                    tmpEventHandler(this, new PdoEventArgs(message.CanId, message.Data));
+                                    tmpEventHandler(this, new PdoEventArgs(message.CanId, message.GetData()));
                                 }
                             }
                         }

@@ -1,0 +1,13 @@
+namespace g8dXbGs51r99qVBUCG
+{
+	/// <summary>
+	/// The state of an SDO transfer.
+	/// </summary>
+	internal enum FrameState
+	{
+		/// <summary>
+		/// The transfer has been aborted.
+		/// </summary>
+		Aborted
+	}
+}
