@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
 using Belrilor.ProtocolEngines.CanOpen;
 using Belrilor.ProtocolEngines.CanOpen.CanServices;
 using Belrilor.ProtocolEngines.CanOpen.NetworkServices;
+using Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices;
 using Belrilor.ProtocolEngines.CanOpen.PdoServices;
 
 namespace CanOpenExample
@@ -48,9 +50,35 @@ namespace CanOpenExample
                     Console.WriteLine("Node {0} received 0x{1:X3}: {2}", NodeId, e.Identifier.Identifier, BitConverter.ToString(e.GetData()));
                 };
 
+                // The manager supervises node 5's heartbeat, receives its TPDO1 and its
+                // emergency messages.
+                CanId tpdo1 = new CanId(0x185, false);
+                manager.NmtErrorControlMaster.StateChanged += delegate(object sender, NmtErrorControlEventArgs e)
+                {
+                    Console.WriteLine("Manager: node {0} is {1}", e.Device.NodeId, e.Device.NmtState);
+                };
+                manager.NmtErrorControlMaster.SetHeartbeat(NodeId, 1000);
+                manager.PdoProducerConsumer.RegisterPdo(tpdo1, 16);
+                manager.PdoProducerConsumer.PdoReceived += delegate(object sender, PdoEventArgs e)
+                {
+                    Console.WriteLine("Manager received the PDO 0x{0:X3}: {1}", e.Identifier.Identifier, BitConverter.ToString(e.GetData()));
+                };
+                manager.EmergencyConsumer.EmergencyMessages.ListChanged += delegate(object sender, ListChangedEventArgs e)
+                {
+                    EmergencyMessage emergency = (EmergencyMessage)manager.EmergencyConsumer.EmergencyMessages[e.NewIndex];
+                    Console.WriteLine("Manager received an emergency from node {0}: error code 0x{1:X4}, register 0x{2:X2}",
+                                      emergency.NodeId, emergency.ErrorCode, emergency.ErrorRegister);
+                };
+
                 manager.NmtMaster.ExecuteNmtCommand(NodeId, NmtOperation.StartRemoteNode);
                 manager.SyncProducer.UseCounter = true;
                 manager.SyncProducer.SendSync();
+                Thread.Sleep(200);
+
+                // Node 5 answers: its heartbeat (operational), its TPDO1 and an emergency message.
+                node.PdoProducerConsumer.WritePdo(new CanId(0x700 + NodeId, false), new byte[] { (byte)DeviceNmtState.Operational });
+                node.PdoProducerConsumer.WritePdo(tpdo1, new byte[] { 0x34, 0x12 });
+                node.PdoProducerConsumer.WritePdo(new CanId(0x080 + NodeId, false), new byte[] { 0x10, 0x81, 0x11, 0, 0, 0, 0, 0 });
 
                 Thread.Sleep(500);
             }

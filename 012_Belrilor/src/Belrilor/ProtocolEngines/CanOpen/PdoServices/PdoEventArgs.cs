@@ -32,8 +32,8 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
 				throw new ArgumentNullException("data", "Data is null.");
 			}
 			_identifier = identifier;
-			// The array is stored without copying; the caller passes message.Data, so later
-			// changes to that array show through GetData.
+			// The array is stored without copying; the caller passes a new copy of the message
+			// data, so later changes to that array show through GetData.
 			_data = data;
 		}
 
