@@ -1,3 +1,5 @@
+using System;
+using System.Numerics;
 using Microsoft.Scripting.Hosting;
 using IronPython.Hosting;
 
@@ -73,7 +75,28 @@ namespace Belrilor.CanOpen
         public bool TryEvaluate(string expression, byte nodeID, out ulong result)
         {
             result = 0;
-            return true;
+            try
+            {
+                scope.SetVariable("NodeId", (int)nodeID);
+                object value = engine.Execute(expression, scope);
+                // Python integers are Int32, or BigInteger once they outgrow it; any other result
+                // is no integer, and a negative one does not fit.
+                if (value is int)
+                {
+                    result = checked((ulong)(int)value);
+                    return true;
+                }
+                if (value is BigInteger)
+                {
+                    result = (ulong)(BigInteger)value;
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+                // Syntax errors, unknown names and failures of the expression itself.
+            }
+            return false;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Belrilor.CanOpen
         /// </returns>
         public string GetVendorName(long vendorId)
         {
-            return null;
+            return Properties.Resources.ResourceManager.GetString("Vendor" + vendorId.ToString("X8"), Properties.Resources.Culture);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Threading;
+using Belrilor.CanOpen;
 using Belrilor.ProtocolEngines.CanOpen;
 using Belrilor.ProtocolEngines.CanOpen.CanServices;
 using Belrilor.ProtocolEngines.CanOpen.NetworkServices;
@@ -52,7 +53,9 @@ namespace CanOpenExample
 
                 // The manager supervises node 5's heartbeat, receives its TPDO1 and its
                 // emergency messages.
-                CanId tpdo1 = new CanId(0x185, false);
+                ulong tpdo1CobId;
+                new StatementEvaluator().TryEvaluate("0x180 + NodeId", NodeId, out tpdo1CobId);
+                CanId tpdo1 = new CanId((int)tpdo1CobId, false);
                 manager.NmtErrorControlMaster.StateChanged += delegate(object sender, NmtErrorControlEventArgs e)
                 {
                     Console.WriteLine("Manager: node {0} is {1}", e.Device.NodeId, e.Device.NmtState);
@@ -82,6 +85,8 @@ namespace CanOpenExample
 
                 Thread.Sleep(500);
             }
+
+            Console.WriteLine("Vendor 0x00000002: {0}", new VendorIDs().GetVendorName(2));
         }
     }
 }
