@@ -1369,6 +1369,11 @@ namespace Belrilor.BrickBinding
             /// Resets the enumeration of the list.
             /// </summary>
             void Reset();
+
+            /// <summary>
+            /// Gets a value indicating whether the list holds errors.
+            /// </summary>
+            bool HasErrors { get; }
         }
 
         /// <summary>

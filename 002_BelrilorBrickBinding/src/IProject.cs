@@ -196,5 +196,10 @@ namespace Belrilor.BrickBinding
         /// Recomputes the resource figures exposed through RessourcesProjectInfo.
         /// </summary>
         void UpdateResources();
+        /// <summary>
+        /// Creates the generator that writes the project's configuration files as the parameter
+        /// asks; the caller disposes it.
+        /// </summary>
+        Belrilor.BrickBinding.Namespace.File.ConfigurationLinkerGenerator CreateConfigurationLinkerGenerator(Belrilor.BrickBinding.Deployment.CGenerationParameter parameter);
     }
 }

@@ -1,4 +1,7 @@
+using System.Globalization;
+using System.Text;
 using Belrilor.ManagerConfigurationTool;
+using Belrilor.ManagerConfigurationTool.Mapping.Properties;
 using Belrilor.ManagerConfigurationTool.Project.Configuration;
 
 namespace Belrilor.ManagerConfigurationTool.Mapping
@@ -19,7 +22,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
         {
             get
             {
-                return null;
+                return fileExtensions;
             }
         }
 
@@ -33,8 +36,21 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
             this.file = file;
         }
 
+        /// <summary>
+        /// Writes the header line, then one line for each link: the name, index and subindex of
+        /// its network variable, the data type's name and the address.
+        /// </summary>
         public void Export(IMappableObject[] links, string target)
         {
+            StringBuilder text = new StringBuilder();
+            text.AppendLine(Resources.Term_CsvHeader);
+            foreach (IMappableObject link in links)
+            {
+                text.AppendLine(string.Format(CultureInfo.InvariantCulture, Resources.Term_CsvData,
+                    link.NWVName, link.NWV.MainIndex, link.NWV.SubIndex,
+                    this.dataTypeManager.DataTypeToName((int)link.Object.DataType), link.Address));
+            }
+            this.file.WriteAllText(target, text.ToString());
         }
     }
 }

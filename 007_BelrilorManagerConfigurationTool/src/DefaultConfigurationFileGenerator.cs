@@ -38,6 +38,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnProjectChanged(object o, System.EventArgs e)
         {
+            this.Project = this.projectManager.Project;
         }
 
         protected DefaultConfigurationFileGenerator(ILogManager logManager, IProgressIndicator progressIndicator, IProjectManager projectManager)
@@ -55,10 +56,11 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
         {
             get
             {
-                return null;
+                return this.project;
             }
             set
             {
+                this.project = value;
             }
         }
 
@@ -130,6 +132,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnGenerationProgress(object o, ProgressEventArgs e)
         {
+            this.progressIndicator.SetProgress(e.Progress);
         }
 
     }

@@ -27,8 +27,14 @@ namespace Belrilor.ManagerConfigurationTool.Mapping.Properties
         internal static global::System.Resources.ResourceManager ResourceManager
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get =>
-                default(global::System.Resources.ResourceManager);
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Belrilor.ManagerConfigurationTool.Mapping.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
         }
 
         /// <summary>
@@ -40,10 +46,11 @@ namespace Belrilor.ManagerConfigurationTool.Mapping.Properties
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get =>
-                default(global::System.Globalization.CultureInfo);
+                resourceCulture;
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                resourceCulture = value;
             }
         }
 
@@ -51,21 +58,21 @@ namespace Belrilor.ManagerConfigurationTool.Mapping.Properties
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get =>
-                default(string);
+                ResourceManager.GetString("Term_CsvData", resourceCulture);
         }
 
         internal static string Term_CsvHeader
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get =>
-                default(string);
+                ResourceManager.GetString("Term_CsvHeader", resourceCulture);
         }
 
         internal static string Term_Generator
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get =>
-                default(string);
+                ResourceManager.GetString("Term_Generator", resourceCulture);
         }
     }
 }

@@ -7,6 +7,11 @@ namespace Belrilor.Logging
     {
         ILogger GetLogger(string name);
 
+        /// <summary>
+        /// Gets the logger named after the class that calls it.
+        /// </summary>
+        ILogger GetCurrentClassLogger();
+
         string[] AvailableLoggers { get; }
     }
 }

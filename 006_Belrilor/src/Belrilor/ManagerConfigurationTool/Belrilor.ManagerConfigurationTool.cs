@@ -131,6 +131,21 @@ namespace Belrilor.ManagerConfigurationTool
         /// <param name="steps">Number of steps in [%]</param>
         /// <param name="description">Descriptive text with information about the work</param>
         void SetSteps(byte steps, string description);
+
+        /// <summary>
+        /// Starts the progress indication of a work.
+        /// </summary>
+        void Start();
+
+        /// <summary>
+        /// Stops the progress indication of a work that failed.
+        /// </summary>
+        void StopWithError();
+
+        /// <summary>
+        /// Stops the progress indication of a work that succeeded.
+        /// </summary>
+        void StopWithSuccess();
     }
 
     /// <summary>

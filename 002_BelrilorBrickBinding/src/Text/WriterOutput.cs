@@ -1,0 +1,9 @@
+namespace Belrilor.BrickBinding.Text
+{
+    /// <summary>
+    /// The output a configuration file generator writes to.
+    /// </summary>
+    public class WriterOutput
+    {
+    }
+}
