@@ -20,12 +20,13 @@ namespace Belrilor.ManagerConfigurationTool.NetworkAccess
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((byte)(this["NodeID"]));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this["NodeID"] = value;
             }
         }
 
@@ -40,11 +41,12 @@ namespace Belrilor.ManagerConfigurationTool.NetworkAccess
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((int)(this["DownloadTimeout"]));
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this["DownloadTimeout"] = value;
             }
         }
 
@@ -59,17 +61,20 @@ namespace Belrilor.ManagerConfigurationTool.NetworkAccess
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return ((int)(this["ExecutionTimeout"]));
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this["ExecutionTimeout"] = value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Load()
         {
+            // Reload rereads the stored values and drops any unsaved change made in memory.
+            Reload();
         }
 
         public bool Configured

@@ -6,47 +6,14 @@ namespace Belrilor.NetworkAccess.Properties
     // Diese Klasse wurde automatisch von der StronglyTypedResourceBuilder
     // generiert. Um Änderungen vorzunehmen, bearbeiten Sie die .ResX-Datei und führen Sie ResGen
     // mit der /str-Option erneut aus, oder Sie erstellen Ihr VS-Projekt neu.
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources
+    internal partial class Resources
     {
-        private static global::System.Resources.ResourceManager resourceMan;
-
-        private static global::System.Globalization.CultureInfo resourceCulture;
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal Resources()
-        {
-        }
-
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-        }
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set
-            {
-            }
-        }
         internal static string Error_DataStreamInvalid
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ResourceManager.GetString("Error_DataStreamInvalid", resourceCulture);
             }
         }
         internal static string Error_DeviceBusy
@@ -54,7 +21,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ResourceManager.GetString("Error_DeviceBusy", resourceCulture);
             }
         }
         internal static string Error_DownloadAborted
@@ -62,15 +29,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
-            }
-        }
-        internal static string Error_FileNotFound
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
+                return ResourceManager.GetString("Error_DownloadAborted", resourceCulture);
             }
         }
         internal static string Error_InvalidStatus
@@ -78,31 +37,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
-            }
-        }
-        internal static string Error_ObjectExtension
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-        }
-        internal static string Error_StreamHeader
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
-            }
-        }
-        internal static string Error_UnsupportedFileFormat
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
+                return ResourceManager.GetString("Error_InvalidStatus", resourceCulture);
             }
         }
         internal static string Error_UpdateCommandTimedOut
@@ -110,7 +45,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return ResourceManager.GetString("Error_UpdateCommandTimedOut", resourceCulture);
             }
         }
         internal static string Message_NodeIDFormat
@@ -118,15 +53,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
-            }
-        }
-        internal static string NetworkType
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
+                return ResourceManager.GetString("Message_NodeIDFormat", resourceCulture);
             }
         }
         internal static string Term_CanOpenDownload
@@ -134,15 +61,7 @@ namespace Belrilor.NetworkAccess.Properties
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
-            }
-        }
-        internal static string Term_NetworkAccess
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get
-            {
-                return null;
+                return ResourceManager.GetString("Term_CanOpenDownload", resourceCulture);
             }
         }
     }

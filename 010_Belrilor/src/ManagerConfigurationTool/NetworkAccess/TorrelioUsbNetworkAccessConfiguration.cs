@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using Belrilor.Extensibility;
 using Belrilor.ManagerConfigurationTool.NetworkAccess;
 
 namespace Belrilor.ManagerConfigurationTool.NetworkAccess

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using Belrilor.Extensibility;
 
 namespace Belrilor.ManagerConfigurationTool.NetworkAccess
 {
