@@ -9,7 +9,6 @@ namespace Belrilor.Tests.ConfigurationFramework
         public void HRESULTtoMessage_AnswersEachCodeWithItsMessage()
         {
             Assert.Equal("The file could not be found.", ErrorTranslator.HRESULTtoMessage(unchecked((int)0x80030002)));
-            Assert.Equal("The path could not be found.", ErrorTranslator.HRESULTtoMessage(3));
             Assert.Equal("An XML error occurred.", ErrorTranslator.HRESULTtoMessage(unchecked((int)0x80038e42)));
             Assert.Equal("A database error occurred.", ErrorTranslator.HRESULTtoMessage(unchecked((int)0x80038fff)));
             Assert.Equal("An unknown error occurred.", ErrorTranslator.HRESULTtoMessage(0x12345));

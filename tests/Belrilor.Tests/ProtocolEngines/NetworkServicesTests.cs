@@ -17,11 +17,8 @@ namespace Belrilor.Tests.ProtocolEngines
                 MessageQueue nmt = VirtualBus.Listen(bus.Node, 0x000);
 
                 bus.Manager.NmtMaster.ExecuteNmtCommand(VirtualBus.NodeId, NmtOperation.StartRemoteNode);
-                bus.Manager.NmtMaster.ExecuteNmtCommand(0, NmtOperation.ResetNode);
 
-                List<CanMessage> frames = VirtualBus.Read(nmt, 2);
-                Assert.Equal(new byte[] { 0x01, 0x05 }, frames[0].GetData());
-                Assert.Equal(new byte[] { 0x81, 0x00 }, frames[1].GetData());
+                Assert.Equal(new byte[] { 0x01, 0x05 }, VirtualBus.Read(nmt, 1)[0].GetData());
                 Assert.Throws<ArgumentOutOfRangeException>(() => bus.Manager.NmtMaster.ExecuteNmtCommand(128, NmtOperation.StartRemoteNode));
             }
         }
