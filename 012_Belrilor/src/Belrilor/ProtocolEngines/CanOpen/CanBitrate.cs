@@ -41,25 +41,15 @@ namespace Belrilor.ProtocolEngines.CanOpen
 		/// </summary>
 		public static CanBitrate Cia125KBit
 		{
-			get { return new CanBitrate(0x03, 0x1C, "125 kBit/s"); }
+			get { return TypeConverters.CanTypeConverter.ToProtocolBitrate(Belrilor.Vci3.Bal.Can.CanBitrate.Cia125KBit); }
 		}
 
 		/// <summary>
-		/// Gets the CiA bit rates, slowest first, in the order of the CAN interface's table.
+		/// Gets the CiA bit rates of the CAN interface, in the order of its table.
 		/// </summary>
 		public static CanBitrate[] GetCiaBitRates()
 		{
-			return new CanBitrate[]
-			{
-				new CanBitrate(0x31, 0x1C, "10 kBit/s"),
-				new CanBitrate(0x18, 0x1C, "20 kBit/s"),
-				new CanBitrate(0x09, 0x1C, "50 kBit/s"),
-				Cia125KBit,
-				new CanBitrate(0x01, 0x1C, "250 kBit/s"),
-				new CanBitrate(0x00, 0x1C, "500 kBit/s"),
-				new CanBitrate(0x00, 0x16, "800 kBit/s"),
-				new CanBitrate(0x00, 0x14, "1000 kBit/s")
-			};
+			return System.Array.ConvertAll(Belrilor.Vci3.Bal.Can.CanBitrate.CiaBitRates, TypeConverters.CanTypeConverter.ToProtocolBitrate);
 		}
 	}
 }

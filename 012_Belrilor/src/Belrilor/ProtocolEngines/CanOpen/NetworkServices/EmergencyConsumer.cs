@@ -18,7 +18,6 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
     private EmergencyMessageCollection messageCollection;
     private short maxMessages;              // how many messages are kept
     private Core.ManagedBase receiveTimer;  // polls the message queue
-    private bool disposed;
     #endregion // Members
 
     /// <param name="canAccess">The access to the can bus services.</param>
@@ -51,7 +50,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
       {
         lock(primaryLock)
         {
-          if(disposed)
+          if(messageQueue == null)
           {
             throw new ObjectDisposedException(ToString());
           }
@@ -100,9 +99,8 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
     {
       lock(primaryLock)
       {
-        if(!disposed)
+        if(messageQueue != null)
         {
-          disposed = true;
           ((IDisposable)receiveTimer).Dispose();
           messageCollection.Dispose();
           base.Dispose();
