@@ -678,8 +678,8 @@ namespace CanLines
         // Listens for up to 1000 with each CiA bit rate from the table; the returned index selects
         // the matching entry of the parallel CanBitrate table.
         index = m_hwctrl.DetectBaud((ushort)1000, btr);
-        // Only an index above zero counts as detected, so the first table entry is never reported.
-        if (index > 0)
+        // Every index of the table counts as detected, the first entry included.
+        if (index >= 0)
           bitrate = bitrates[index];
         else
           throw new CanAccessException(ResourceLoader.ReadEncodedString(2434));

@@ -20,9 +20,9 @@ namespace TypeConverters
 		public static Belrilor.Vci3.Bal.Can.CanMessage ToVci3Message(Belrilor.ProtocolEngines.CanOpen.CanMessage canMessage)
 		{
 			Belrilor.Vci3.Bal.Can.CanMessage res = new Belrilor.Vci3.Bal.Can.CanMessage();
-			// Only the numeric identifier is copied; the extended frame flag held in CanId is not
-			// passed on here.
+			// The numeric identifier and the extended frame flag held in CanId are copied.
 			res.Identifier                   = (uint)canMessage.CanId.Identifier;
+			res.ExtendedFrameFormat          = canMessage.CanId.Is29Bit;
 			res.DataLength                   = canMessage.DataLength;
 			// Only the first DataLength bytes are copied; bytes past that keep the defaults of the
 			// new message.

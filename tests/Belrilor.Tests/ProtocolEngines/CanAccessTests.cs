@@ -27,6 +27,20 @@ namespace Belrilor.Tests.ProtocolEngines
         }
 
         [Fact]
+        public void SearchBitrate_DetectsTheFirstRateOfTheTable()
+        {
+            CanBitrate slowest = CanBitrate.GetCiaBitRates()[0];
+            using (CanOpenProtocolEngine manager = VirtualBus.Connect(0, slowest, false))
+            using (CanOpenProtocolEngine node = new CanOpenProtocolEngine(false, 1))
+            {
+                node.CanAccess.LockController(node.CanAccess.AvailableControllers[1]);
+                node.CanAccess.SelectLockedController();
+
+                Assert.Equal(slowest.Name, node.CanAccess.SearchBitrate().Name);
+            }
+        }
+
+        [Fact]
         public void SearchBitrate_WithoutTrafficOnTheBus_Fails()
         {
             using (CanOpenProtocolEngine node = new CanOpenProtocolEngine(false, 1))

@@ -49,6 +49,20 @@ namespace Belrilor.Tests.ProtocolEngines
         }
 
         [Fact]
+        public void SendSync_OfA29BitEngine_IsReceivedAsA29BitFrame()
+        {
+            using (CanOpenProtocolEngine manager = VirtualBus.Connect(0, CanBitrate.Cia125KBit, true))
+            using (CanOpenProtocolEngine node = VirtualBus.Connect(1))
+            {
+                MessageQueue sync = VirtualBus.Listen(node, 0x080, true);
+
+                manager.SyncProducer.SendSync();
+
+                Assert.True(VirtualBus.Read(sync, 1)[0].CanId.Is29Bit);
+            }
+        }
+
+        [Fact]
         public void CyclicSync_ReachesTheBusUntilStopped()
         {
             using (VirtualBus bus = new VirtualBus())

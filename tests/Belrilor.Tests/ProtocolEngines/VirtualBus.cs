@@ -27,10 +27,15 @@ namespace Belrilor.Tests.ProtocolEngines
 
         public static CanOpenProtocolEngine Connect(int port)
         {
-            CanOpenProtocolEngine engine = new CanOpenProtocolEngine(false, 1);
+            return Connect(port, CanBitrate.Cia125KBit, false);
+        }
+
+        public static CanOpenProtocolEngine Connect(int port, CanBitrate bitrate, bool use29Bit)
+        {
+            CanOpenProtocolEngine engine = new CanOpenProtocolEngine(use29Bit, 1);
             engine.CanAccess.LockController(engine.CanAccess.AvailableControllers[port]);
             engine.CanAccess.SelectLockedController();
-            engine.CanAccess.Bitrate = CanBitrate.Cia125KBit;
+            engine.CanAccess.Bitrate = bitrate;
             engine.CanAccess.Connected = true;
             return engine;
         }
@@ -38,10 +43,10 @@ namespace Belrilor.Tests.ProtocolEngines
         /// <summary>
         /// A queue of the given engine that receives the frames with the given identifier.
         /// </summary>
-        public static MessageQueue Listen(CanOpenProtocolEngine engine, int identifier)
+        public static MessageQueue Listen(CanOpenProtocolEngine engine, int identifier, bool is29Bit = false)
         {
             MessageQueue queue = engine.CanAccess.CreateMessageQueue();
-            queue.EnableCanIds(new CanId[] { new CanId(identifier, false) });
+            queue.EnableCanIds(new CanId[] { new CanId(identifier, is29Bit) });
             return queue;
         }
 
