@@ -396,6 +396,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                     if (message.RemoteTransmissionRequest == false)
                     {
                         bool isAvailable;
+                        byte[] received = message.GetData();
 
                         lock (m_PdoTable)
                         {
@@ -405,7 +406,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                             {
                                 // Copies the received bytes into the stored array in place, so
                                 // callers of ReadPdo holding that array see the update.
-                                Array.Copy(message.GetData(), data, Math.Min(data.Length, message.DataLength));
+                                Array.Copy(received, data, Math.Min(data.Length, received.Length));
                                 isAvailable = true;
                             }
                             else
@@ -424,14 +425,14 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                                 {
                                     // BeginInvoke does not wait, so this thread keeps reading
                                     // while the handler runs later on the UI thread.
-                                    m_Control.BeginInvoke(tmpEventHandler, this, new PdoEventArgs(message.CanId, message.GetData()));
+                                    m_Control.BeginInvoke(tmpEventHandler, this, new PdoEventArgs(message.CanId, received));
                                 }
                                 else
                                 {
                                     // Without a control, or when already on its thread, handlers
                                     // run on the reception thread and delay further reception
                                     // until they return.
-                                    tmpEventHandler(this, new PdoEventArgs(message.CanId, message.GetData()));
+                                    tmpEventHandler(this, new PdoEventArgs(message.CanId, received));
                                 }
                             }
                         }
