@@ -257,10 +257,17 @@ namespace Belrilor.Vci3.Bal.Can
     /// </summary>
     internal sealed class VirtualLine
     {
-        internal bool Running;
         internal VirtualControl Owner;
         internal CanBitrate Bitrate;
         internal CanOperatingModes OperatingMode;
+
+        /// <summary>
+        /// Gets whether the line runs: it does while a control that started it owns it.
+        /// </summary>
+        internal bool Running
+        {
+            get { return Owner != null; }
+        }
     }
 
     internal sealed class VirtualControl : ICanControl
@@ -291,7 +298,7 @@ namespace Belrilor.Vci3.Bal.Can
         {
             lock (VirtualBus.SyncRoot)
             {
-                line.Running = false;
+                line.Owner = null;
                 line.OperatingMode = operatingMode;
                 line.Bitrate = bitrate;
             }
@@ -301,7 +308,6 @@ namespace Belrilor.Vci3.Bal.Can
         {
             lock (VirtualBus.SyncRoot)
             {
-                line.Running = true;
                 line.Owner = this;
             }
         }
@@ -310,7 +316,7 @@ namespace Belrilor.Vci3.Bal.Can
         {
             lock (VirtualBus.SyncRoot)
             {
-                line.Running = false;
+                line.Owner = null;
             }
         }
 
@@ -341,7 +347,6 @@ namespace Belrilor.Vci3.Bal.Can
             {
                 if (line.Owner == this)
                 {
-                    line.Running = false;
                     line.Owner = null;
                 }
             }
