@@ -63,8 +63,8 @@ namespace Belrilor.ConfigurationFramework.Interop
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool VariantBoolToManagedBool(short value)
         {
-            // Only exactly 1 gives true; any other value, including -1, gives false.
-            return value == 1;
+            // VARIANT_FALSE is 0; any other value, VARIANT_TRUE (-1) included, gives true.
+            return value != 0;
         }
         
         /// <summary>
@@ -74,9 +74,9 @@ namespace Belrilor.ConfigurationFramework.Interop
         /// <returns><see cref="short"/> value.</returns>
         public static short ManagedBoolToVariantBool([MarshalAs(UnmanagedType.U1)] bool value)
         {
-            // Writes 1 for true and 0 for false, the encoding VariantBoolToManagedBool reads back
-            // as the same value.
-            return (short)(value == true ? 1 : 0);
+            // Writes VARIANT_TRUE (-1) for true and VARIANT_FALSE (0) for false, which
+            // VariantBoolToManagedBool reads back as the same value.
+            return (short)(value == true ? -1 : 0);
         }
 
         #region memory deallocation
