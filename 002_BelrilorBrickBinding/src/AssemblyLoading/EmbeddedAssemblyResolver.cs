@@ -82,8 +82,9 @@ namespace AssemblyLoading
 			if (assemblyCache == null) 
 			{
 				// Created here and not in the constructor, so an instance that never handles a
-				// resolve allocates nothing.
-				assemblyCache = new Hashtable();
+				// resolve allocates nothing. Resolves can run on several threads at once, so only
+				// the first cache created is kept, and it is synchronized for their writes.
+				System.Threading.Interlocked.CompareExchange(ref assemblyCache, Hashtable.Synchronized(new Hashtable()), null);
 			}
 
 			// Embedded resources named after the md5 hash of an assembly name hold that assembly.
@@ -107,6 +108,7 @@ namespace AssemblyLoading
 					// MD5 yields 16 bytes, which Base64 turns into 24 characters ending in "==".
 					// The resource name is the fixed prefix followed by those 24 characters.
 					string md5hash = dXaLLjTidObj0cioqW.C8R5jhDLhEtPZIo8a0.DZhw96oce(14)+Convert.ToBase64String(md5.ComputeHash(bytestohash));
+					md5.Clear();
 
 					// get the embedded resource stream data of the md5 hash 
 					Stream str5 = typeof(EmbeddedAssemblyResolver).Assembly.GetManifestResourceStream(md5hash);

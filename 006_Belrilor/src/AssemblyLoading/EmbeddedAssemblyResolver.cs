@@ -38,10 +38,11 @@ namespace AssemblyLoading
         private Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             // The cache is created lazily on the first resolve request and lives for the lifetime
-            // of this instance.
+            // of this instance. Resolves can run on several threads at once, so only the first
+            // cache created is kept, and it is synchronized for their writes.
             if (loadedAssemblies == null)
             {
-                loadedAssemblies = new Hashtable();
+                System.Threading.Interlocked.CompareExchange(ref loadedAssemblies, Hashtable.Synchronized(new Hashtable()), null);
             }
 
             // Lookups use only the simple name, so any version or public key token in the request
@@ -57,6 +58,7 @@ namespace AssemblyLoading
                     // Base64 encoded, so the same simple name always maps to the same resource.
                     byte[] nameBytes = Encoding.Unicode.GetBytes(GetShortName(args.Name.Trim()));
                     string resourceName = b.y8RNa1WwwhTtRuMF9C.WxHQ0XoHv(14) + Convert.ToBase64String(md5.ComputeHash(nameBytes));
+                    md5.Clear();
                     Stream stream = typeof(EmbeddedAssemblyResolver).Assembly.GetManifestResourceStream(resourceName);
                     if (stream != null)
                     {
