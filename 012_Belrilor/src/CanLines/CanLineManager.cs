@@ -324,16 +324,15 @@ namespace CanLines
               if (!status.IsInInitMode)
                 m_hwctrl.StartLine();
             }
-            catch (VciException) 
+            catch (VciException e) 
             {
               CloseLine();
               m_devc = null;
-              return;
+              throw new CanAccessException(e.Message, e);
             }
 				
             // Only reached when reset, init and optional restart all succeeded; on a VCI failure
-            // the method returns silently with the line closed and m_btr already holding the new
-            // value.
+            // the line is closed, m_btr already holds the new value and the failure is thrown.
             m_btr = CanTypeConverter.ToVci3Bitrate(value);
           }
           else
@@ -407,11 +406,11 @@ namespace CanLines
               if (!status.IsInInitMode)			
                 m_hwctrl.StartLine();
             }
-            catch (VciException) 
+            catch (VciException e) 
             { 
               CloseLine();
               m_devc = null;
-              return;
+              throw new CanAccessException(e.Message, e);
             }
           }
           else
@@ -467,6 +466,12 @@ namespace CanLines
         {
           m_vciCh.Dispose();
           m_vciCh = null;
+        }
+
+        if (m_socket != null) 
+        {
+          m_socket.Dispose();
+          m_socket = null;
         }
 
         if (m_hwctrl != null) 

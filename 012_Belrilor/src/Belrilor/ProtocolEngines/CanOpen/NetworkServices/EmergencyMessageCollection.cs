@@ -300,9 +300,9 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
                         throw new ObjectDisposedException(ToString());
                     }
                 }
-                // Reports sorted while SortProperty and SortDirection throw, so callers must not
-                // read them just because this is true.
-                return true;
+                // The messages are kept in arrival order and sorting is not supported, so the list
+                // is never sorted and SortProperty and SortDirection are not to be read.
+                return false;
             }
         }
         public virtual bool SupportsChangeNotification

@@ -14,7 +14,8 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
   public class NmtMaster
   {
     #region Members
-    private object     primaryLock;		// used for thread synchronization
+    // Set before any constructor check, so the finalizer's Shutdown can always lock it.
+    private object     primaryLock = new object();		// used for thread synchronization
     private CanAccess  canAccess;			
     private MessageQueue msgQueue;			
     private bool disposed; 				// shows, wether this instance is already shut down

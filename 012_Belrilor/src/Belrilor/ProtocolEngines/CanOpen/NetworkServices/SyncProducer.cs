@@ -216,8 +216,10 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
         // properties again without waiting on a lock held here.
         if(changed)
         {
-          // Restart the cyclic transmission with the new interval.
-          if(SyncRunning)
+          // Restart the cyclic transmission with the new interval. The running state is held
+          // for the restart, so a concurrent stop cannot be undone by it.
+          lock(syncRunning)
+          if(activated)
           {
             // The running timer is disposed and a new one is built from the stored interval, which
             // also resets the counter to 0. The interval is written before this step so the new

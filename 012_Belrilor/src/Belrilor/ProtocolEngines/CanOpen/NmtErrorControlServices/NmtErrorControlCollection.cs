@@ -454,12 +454,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                     throw new System.ObjectDisposedException(ToString());
                 }
             }
-            // The destination array must be typed as NmtErrorControlEntry[]; any other array type
-            // makes the cast throw InvalidCastException. Bounds and room for Count elements are
-            // checked by the copy itself.
+            // The destination array may be of any type that holds NmtErrorControlEntry, such as
+            // object[]. Bounds and room for Count elements are checked by the copy itself.
             lock (data)
             {
-                ((ICollection<NmtErrorControlEntry>)data.Values).CopyTo((NmtErrorControlEntry[])array, index);
+                ((ICollection)data.Values).CopyTo(array, index);
             }
         }
 

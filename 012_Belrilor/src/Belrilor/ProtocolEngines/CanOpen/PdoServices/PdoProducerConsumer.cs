@@ -111,8 +111,14 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                     try
                     {
                         // Abort is called while SyncRoot is held; the reception thread never takes
-                        // SyncRoot, so this cannot deadlock on it.
-                        m_PdoThread.Abort();
+                        // SyncRoot, so this cannot deadlock on it. A PdoReceived handler that runs
+                        // on the reception thread and disposes is not aborted; that thread ends its
+                        // loops when it sees m_IsDisposed.
+                        if (Thread.CurrentThread != m_PdoThread)
+                        {
+                            m_PdoThread.Abort();
+                            m_PdoThread.Join();
+                        }
                     }
                     // ignore if thread is already stopped
                     catch (ThreadStateException)
@@ -121,9 +127,8 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
 
                     // delete all elements in table
                     m_PdoTable.Clear();
-                    // The table is cleared and set to null after the thread is aborted, but the
-                    // thread may still be running briefly; it also stops its inner loop when it
-                    // sees m_IsDisposed.
+                    // The table is cleared and set to null only after the reception thread has
+                    // ended, so it never reads the released table or queue.
                     m_PdoTable = null;
 
                     if (m_Queue != null)
@@ -300,7 +305,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                 {
                     // A CAN frame carries at most 8 bytes, so 64 bits is the upper limit; zero is
                     // allowed and gives an empty array.
-                    throw new ArgumentOutOfRangeException("Length is out of range.");
+                    throw new ArgumentOutOfRangeException("length", "Length is out of range.");
                 }
 
                 // calculate number of bytes from length order round upwards
@@ -371,7 +376,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessMessages()
         {
-            while (true)
+            while (m_IsDisposed == false)
             {
                 // Determine whether a message has been received before 
                 // any processing is done. This is required for determining
@@ -387,7 +392,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                 }
 
                 // process all available messages
-                while ((m_Queue.Count > 0) && (m_IsDisposed == false))
+                while ((m_IsDisposed == false) && (m_Queue.Count > 0))
                 {
                     // Remote requests, including those sent by RequestPdo and returned by self
                     // reception, are read and dropped.
