@@ -230,19 +230,21 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                     // state once they get the lock.
                     this.isDisposed = true;
 
-                    this.canController.ReleaseResources();
-                    this.canController = null;
-
                     try
                     {
                         // Aborting raises ThreadAbortException in the receive loop, whose
                         // catch-all lets the thread end. ThreadStateException from the thread's
-                        // state is ignored here.
+                        // state is ignored here. The thread has ended before the controller and
+                        // the queue lists it reads are released.
                         this.receiveThread.Abort();
+                        this.receiveThread.Join();
                     }
                     catch (System.Threading.ThreadStateException e)
                     {
                     }
+
+                    this.canController.ReleaseResources();
+                    this.canController = null;
 
                     this.receiveThread = null;
                     this.messageQueues.Clear();

@@ -113,7 +113,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
                         // Abort is called while SyncRoot is held; the reception thread never takes
                         // SyncRoot, so this cannot deadlock on it. A PdoReceived handler that runs
                         // on the reception thread and disposes is not aborted; that thread ends its
-                        // loops when it sees m_IsDisposed.
+                        // loops when it sees m_IsDisposed and the released queue.
                         if (Thread.CurrentThread != m_PdoThread)
                         {
                             m_PdoThread.Abort();
@@ -376,7 +376,9 @@ namespace Belrilor.ProtocolEngines.CanOpen.PdoServices
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessMessages()
         {
-            while (m_IsDisposed == false)
+            // Ends only after a PdoReceived handler on this thread has disposed the instance;
+            // otherwise Dispose aborts the thread.
+            while (m_Queue != null)
             {
                 // Determine whether a message has been received before 
                 // any processing is done. This is required for determining
