@@ -101,7 +101,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
 
                 if (errors.HasErrors)
                 {
-                    this.progressIndicator.StopWithError();
+                    // The finally block stops the progress indicator with the error.
                     result = false;
                 }
                 else

@@ -90,7 +90,7 @@ namespace Belrilor.Tests.Mapping
             progress.Verify(p => p.Start());
             progress.Verify(p => p.SetProgress(50));
             progress.Verify(p => p.StopWithSuccess(), expected ? Times.Once() : Times.Never());
-            progress.Verify(p => p.StopWithError(), expected ? Times.Never() : Times.AtLeastOnce());
+            progress.Verify(p => p.StopWithError(), expected ? Times.Never() : Times.Once());
             linker.Verify(l => l.Dispose());
         }
     }
