@@ -81,6 +81,9 @@ namespace Belrilor.Tests.NetworkAccess
             control.Clear();
             Assert.Equal(-1, nodeIds.SelectedIndex);
             Assert.Equal(9, configuration.Object.NodeID);
+
+            control.Dispose();
+            Assert.True(nodeIds.IsDisposed);
         }
 
         [Fact]
