@@ -75,6 +75,7 @@ namespace Belrilor.Tests.ProtocolEngines
                 producer.SyncInterval = 10;
                 producer.SyncRunning = true;
                 VirtualBus.Read(sync, 3);
+                producer.SyncInterval = 0;
                 producer.SyncRunning = false;
 
                 Assert.Equal(2, runningChanges);

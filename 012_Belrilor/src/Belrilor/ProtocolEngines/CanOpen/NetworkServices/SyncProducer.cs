@@ -503,11 +503,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
     #region Timer helper methodes.
     /// <summary>
     /// Starting always replaces any existing timer, and stopping does nothing when none exists.
-    /// Both paths reset the counter to 0.
+    /// Both paths reset the counter to 0. Starting with an interval of 0 stops, so no SYNC is sent.
     /// </summary>
     private void SetTimer(bool start)
     {
-      if(start)
+      if(start && (this.interval > 0))
       {
         // Stop old timer if available.
         if(timer != null)
