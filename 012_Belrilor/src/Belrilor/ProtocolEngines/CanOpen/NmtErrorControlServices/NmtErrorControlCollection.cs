@@ -101,7 +101,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
             // returning false.
             if (!(value is NmtErrorControlEntry))
             {
-                throw new System.ArgumentException("value", "Value must be of type NmtErrorControlEntry and exists in the collection.");
+                throw new System.ArgumentException("Value must be of type NmtErrorControlEntry and exists in the collection.", "value");
             }
             // ContainsValue compares with the default equality of NmtErrorControlEntry and scans
             // every value, so the cost grows with the number of nodes.
@@ -131,7 +131,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
             // A null value fails this type test and throws, as in Contains.
             if (!(value is NmtErrorControlEntry))
             {
-                throw new System.ArgumentException("value", "Value must be of type MessageId.");
+                throw new System.ArgumentException("Value must be of type MessageId.", "value");
             }
             // Returns -1 when the entry is not present; the search is a linear scan over the
             // values using default equality.
