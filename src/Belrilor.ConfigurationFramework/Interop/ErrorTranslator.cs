@@ -40,57 +40,57 @@ namespace Belrilor.ConfigurationFramework.Interop
                 // Codes outside the two masked blocks are matched exactly against the full 32-bit
                 // value.
                 default:
-                    switch (unchecked(hresult))
+                    switch (hresult)
                     {
-                        case unchecked((int)-2147287039):
+                        case -2147287039:
                             sError = Resources.ResourceManager.GetString("STG_E_INVALIDFUNCTION");
                             break;
-                        case unchecked((int)-2147287038):
+                        case -2147287038:
                             sError = Resources.ResourceManager.GetString("STG_E_FILENOTFOUND");
                             break;
-                        case unchecked((int)-2147287037):
+                        case -2147287037:
                             sError = Resources.ResourceManager.GetString("STG_E_PATHNOTFOUND");
                             break;
-                        case unchecked((int)-2147287035):
+                        case -2147287035:
                             sError = Resources.ResourceManager.GetString("STG_E_TOOMANYOPENFILES");
                             break;
-                        case unchecked((int)-2147287034):
+                        case -2147287034:
                             sError = Resources.ResourceManager.GetString("STG_E_ACCESSDENIED");
                             break;
-                        case unchecked((int)-2147287032):
+                        case -2147287032:
                             sError = Resources.ResourceManager.GetString("STG_E_INSUFFICIENTMEMORY");
                             break;
-                        case unchecked((int)-2147287031):
+                        case -2147287031:
                             sError = Resources.ResourceManager.GetString("STG_E_INVALIDPOINTER");
                             break;
-                        case unchecked((int)-2147287021):
+                        case -2147287021:
                             sError = Resources.ResourceManager.GetString("STG_E_INVALIDFLAG");
                             break;
-                        case unchecked((int)-2147287011):
+                        case -2147287011:
                             sError = Resources.ResourceManager.GetString("STG_E_SHAREVIOLATION");
                             break;
-                        case unchecked((int)-2147287010):
+                        case -2147287010:
                             sError = Resources.ResourceManager.GetString("STG_E_LOCKVIOLATION");
                             break;
-                        case unchecked((int)-2147287009):
+                        case -2147287009:
                             sError = Resources.ResourceManager.GetString("STG_E_FILEALREADYEXISTS");
                             break;
-                        case unchecked((int)-2147287006):
+                        case -2147287006:
                             sError = Resources.ResourceManager.GetString("STG_E_MEDIUMFULL");
                             break;
-                        case unchecked((int)-2147287005):
+                        case -2147287005:
                             sError = Resources.ResourceManager.GetString("STG_E_INVALIDNAME");
                             break;
-                        case unchecked((int)-2147286785):
+                        case -2147286785:
                             sError = Resources.ResourceManager.GetString("STG_E_OLDDLL");
                             break;
-                        case unchecked((int)-2147286783):
+                        case -2147286783:
                             sError = Resources.ResourceManager.GetString("STG_E_NOTCURRENT");
                             break;
-                        case unchecked((int)-2147286780):
+                        case -2147286780:
                             sError = Resources.ResourceManager.GetString("STG_E_OLDFORMAT");
                             break;
-                        case unchecked((int)-2147286778):
+                        case -2147286778:
                             sError = Resources.ResourceManager.GetString("STG_E_NOTSIMPLEFORMAT");
                             break;
                         // Small positive values are matched as well as the full result codes.
@@ -610,7 +610,7 @@ namespace Belrilor.ConfigurationFramework.Interop
                         case 1845569013:
                             sError = Resources.ResourceManager.GetString("I_IMP_CORR_INVALIDATEPDO");
                             break;
-                        case unchecked((int)-1610083852):
+                        case -1610083852:
                             sError = Resources.ResourceManager.GetString("E_CALC_LINKING");
                             break;
                         case -1610083951:
@@ -815,7 +815,7 @@ namespace Belrilor.ConfigurationFramework.Interop
                         case -1610083547:
                             sError = Resources.ResourceManager.GetString("E_CALC_MAPP_NOENTRY");
                             break;
-                        case unchecked((int)-1610083546):
+                        case -1610083546:
                             sError = Resources.ResourceManager.GetString("E_CALC_MAPP_NOTMAPPABLE");
                             break;
                         case -1610083545:
@@ -900,8 +900,7 @@ namespace Belrilor.ConfigurationFramework.Interop
                     {
                         // The message is built before the exception is thrown. A failure code with
                         // no entry in HRESULTtoMessage still throws, carrying the default text.
-                        COMException comEx = new COMException(ErrorTranslator.HRESULTtoMessage(hresult), hresult);
-                        throw comEx;
+                        throw new COMException(ErrorTranslator.HRESULTtoMessage(hresult), hresult);
                     }
                     break;
             }

@@ -115,7 +115,7 @@ namespace Belrilor.ConfigurationFramework.Interop
     /// <summary>
     /// Native memory functions of the configuration engine's runtime, served by <see cref="Marshal"/>.
     /// </summary>
-    internal static unsafe class Module1
+    internal static unsafe class NativeMemory
     {
         public static void* @new(uint size)
         {
@@ -140,7 +140,7 @@ namespace Belrilor.ConfigurationFramework.Interop
         /// </summary>
         public static unsafe void BytesToSafeArray(byte* data, tagSAFEARRAY** dataArray, int count)
         {
-            tagSAFEARRAY* array = (tagSAFEARRAY*)Module1.@new((uint)sizeof(tagSAFEARRAY));
+            tagSAFEARRAY* array = (tagSAFEARRAY*)NativeMemory.@new((uint)sizeof(tagSAFEARRAY));
             array->cDims = 1;
             array->fFeatures = 0;
             array->cbElements = 1;

@@ -38,13 +38,13 @@ namespace Belrilor.ConfigurationFramework.Interop
         {             
             // The size 8 is used for both the allocation and the copy below, so the two must stay
             // equal and match the layout of tagObject.
-            tagObject* tag = (tagObject*)Module1.@new(8);
+            tagObject* tag = (tagObject*)NativeMemory.@new(8);
             tag->dwIndex = mstruct.dwMainIndex;
             tag->dwSubIndex = mstruct.dwSubIndex;
             BytesToSafeArray((byte*)tag, dataArray, 8);
             // The temporary block is deleted right after the copy, so BytesToSafeArray must copy
             // the bytes rather than keep the pointer.
-            Module1.delete(tag); 
+            NativeMemory.delete(tag); 
         }
         /// <summary>
         /// Reads characters up to the first null character, so a BSTR with embedded nulls is cut
@@ -92,7 +92,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 // Resetting the field to 0 after freeing makes a second FreeStructure call on the
                 // same structure do nothing.
                 ustruct->szSlaveName = 0;
@@ -106,7 +106,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
         }
@@ -122,7 +122,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
 
@@ -131,7 +131,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szValue = 0;
             }
         }
@@ -147,7 +147,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
 
@@ -156,7 +156,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szEdsObjectName = 0;
             }
 
@@ -165,7 +165,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szValue = 0;
             }
         }
@@ -180,7 +180,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szValue1 = 0;
             }
 
@@ -189,7 +189,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
         }
@@ -201,7 +201,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
         }
@@ -213,7 +213,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
         }
@@ -225,7 +225,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szSlaveName = 0;
             }
         }
@@ -236,45 +236,44 @@ namespace Belrilor.ConfigurationFramework.Interop
         public static unsafe void FreeStructure(tagErrorContext* ustruct)
         {
             // The type is read before any field is freed because it decides which field is valid.
-            int type = (int)ustruct->enContextType;
-
-            switch (type)
+            switch (ustruct->enContextType)
             {
-            // Type 10 holds its string in szName.
-            case 10:
+            // A device key holds its string in szName.
+            case ErrorContextKind.ecDeviceKey:
                 {
                     uint uBStr = ustruct->szName;
 
                     // free memory of string
                     if(0 != uBStr)
                     {
-                        Module1.SysFreeString(uBStr);
+                        NativeMemory.SysFreeString(uBStr);
                         ustruct->szName = 0;
                     }
                 }
 
                 break;
-            // Types 11 and 12 both hold their string in szParameter.
-            case 11:
+            // An object link and an import both hold their string in szParameter.
+            case ErrorContextKind.ecObjectLink:
                 {
                     uint uBStr = ustruct->szParameter;
 
                     // free memory of string
                     if(0 != uBStr)
                     {
-                        Module1.SysFreeString(uBStr);
+                        NativeMemory.SysFreeString(uBStr);
                         ustruct->szParameter = 0;
                     }
                 }
                 break;
-            case 12:
+            case ErrorContextKind.ecImport:
                 {
+
                     uint uBStr = ustruct->szParameter;
 
                     // free memory of string
                     if(0 != uBStr)
                     {
-                        Module1.SysFreeString(uBStr);
+                        NativeMemory.SysFreeString(uBStr);
                         ustruct->szParameter = 0;
                     }
                 }
@@ -295,7 +294,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDataName = 0;
             }
 
@@ -304,7 +303,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szEdsObjectName = 0;
             }
 
@@ -313,7 +312,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szObjectName = 0;
             }
 
@@ -322,7 +321,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szPdoMapSubIndexName = 0;
             }
 
@@ -331,7 +330,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szSDOParamName = 0;
             }
         }
@@ -343,7 +342,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
         }
@@ -358,7 +357,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szCompatInformation = 0;
             }
             
@@ -367,7 +366,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szComment = 0;
             }
        
@@ -376,7 +375,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szContactInformation = 0;
             }
 
@@ -385,7 +384,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szLicInformation = 0;
             }
 
@@ -394,7 +393,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szProfiles = 0;
             }
 
@@ -403,7 +402,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szVendorInformation = 0;
             }
             
@@ -420,7 +419,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szName = 0;
             }
 
@@ -429,7 +428,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDefFileDescription = 0;
             }
 
@@ -438,7 +437,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDefFileFullPath = 0;
             }
 
@@ -447,7 +446,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDefFileName = 0;
             }
         }
@@ -459,7 +458,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szStateMask = 0;
             }
         }
@@ -471,7 +470,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szOperational = 0;
             }
         }
@@ -483,7 +482,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szHeartbeat = 0;
             }
         }
@@ -495,7 +494,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szCommPortName = 0;
             }
         }
@@ -507,7 +506,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDeviceOperational = 0;
             }
         }
@@ -519,7 +518,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szCommunicationCyclePeriod = 0;
             }
         }
@@ -534,7 +533,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szDataName = 0;
             }
 
@@ -543,7 +542,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szEdsObjectName = 0;
             }
 
@@ -552,7 +551,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szObjectName = 0;
             }
 
@@ -561,7 +560,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szPdoMapSubIndexName = 0;
             }
 
@@ -570,7 +569,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szSDOParamName = 0;
             }
         }
@@ -582,7 +581,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szComment = 0;
             }
         }
@@ -597,7 +596,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szElementValue = 0;
             }
 
@@ -606,7 +605,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szReserved = 0;
             }
 
@@ -615,7 +614,7 @@ namespace Belrilor.ConfigurationFramework.Interop
             // free memory of string
             if(0 != uBStr)
             {
-                Module1.SysFreeString(uBStr);
+                NativeMemory.SysFreeString(uBStr);
                 ustruct->szVendor = 0;
             }
 		}
