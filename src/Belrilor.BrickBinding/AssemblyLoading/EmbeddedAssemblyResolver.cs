@@ -111,22 +111,22 @@ namespace AssemblyLoading
 					md5.Clear();
 
 					// get the embedded resource stream data of the md5 hash 
-					Stream str5 = typeof(EmbeddedAssemblyResolver).Assembly.GetManifestResourceStream(md5hash);
+					Stream stream = typeof(EmbeddedAssemblyResolver).Assembly.GetManifestResourceStream(md5hash);
 					// A null stream means no resource has that name; the method then falls through
 					// and returns null for this request.
-					if (str5 != null) // found it?
+					if (stream != null) // found it?
 					{ // yes, reading its bytes and load the assembly from there 
 						// Failures while reading or loading the bytes are absorbed here, so the
 						// outer handler and the final lookup still run.
 						try {
 							// The reader wraps the resource stream, and closing the reader also
 							// closes that stream.
-							BinaryReader br = new BinaryReader(str5);
+							BinaryReader br = new BinaryReader(stream);
 							// Rewinds to the start so the buffer receives the whole resource.
 							br.BaseStream.Position = 0;
 							// Sized from the stream length, which limits a resource to what fits
 							// in one int-indexed array.
-							byte[] bytes = new byte[str5.Length];
+							byte[] bytes = new byte[stream.Length];
 							// The number of bytes read is not checked; the buffer is used as
 							// filled.
 							br.Read(bytes, 0, bytes.Length);
