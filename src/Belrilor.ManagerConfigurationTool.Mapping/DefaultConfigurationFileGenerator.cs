@@ -15,7 +15,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
     /// </summary>
     public abstract class DefaultConfigurationFileGenerator : IConfigurationFileGenerator
     {
-        #region Einde
+        #region Fields
 
         private readonly Belrilor.Logging.ILogger logger;
         private readonly Belrilor.ManagerConfigurationTool.IProgressIndicator progressIndicator;
@@ -32,7 +32,7 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
 
         #region Functionality
 
-        #region Einde
+        #region Project
         private Belrilor.BrickBinding.IProject project;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -85,11 +85,11 @@ namespace Belrilor.ManagerConfigurationTool.Mapping
 
             try
             {
-                var var_out = new WriterOutput();
                 var parameter = new CGenerationParameter
                 {
-                    Output = var_out
+                    Output = new WriterOutput()
                 };
+
 
                 // A new generator is created for every call and disposed before the method
                 // returns.
