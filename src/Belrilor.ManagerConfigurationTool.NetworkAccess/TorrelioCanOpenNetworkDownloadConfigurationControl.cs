@@ -17,9 +17,9 @@ namespace Belrilor.ManagerConfigurationTool.NetworkAccess
         /// Readonly, so the project manager can only be set in the constructor and stays the same
         /// for the life of the control.
         /// </summary>
-        private readonly Belrilor.ManagerConfigurationTool.Project.IProjectManager m_configProvider;
+        private readonly Belrilor.ManagerConfigurationTool.Project.IProjectManager m_projectManager;
         /// <summary>
-        /// Not readonly, unlike m_configProvider, so the configuration this control works on can be
+        /// Not readonly, unlike m_projectManager, so the configuration this control works on can be
         /// replaced after construction.
         /// </summary>
         private ITorrelioCanOpenNetworkDownloadConfiguration m_configurationData;
@@ -41,7 +41,7 @@ namespace Belrilor.ManagerConfigurationTool.NetworkAccess
             // Creates the designer controls before any member is assigned, so later steps can rely
             // on them existing.
             InitializeComponent();
-            m_configProvider = projectManager;
+            m_projectManager = projectManager;
        }
 
         #endregion
