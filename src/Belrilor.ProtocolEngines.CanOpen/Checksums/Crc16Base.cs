@@ -1,4 +1,4 @@
-using PUv5wE9hTWVEilOsYZ;
+using SdoTransfers;
 
 namespace Checksums
 {

@@ -1,6 +1,5 @@
-using g8dXbGs51r99qVBUCG;
-using iKyItCaYNFXGOaADAC;
-using PUv5wE9hTWVEilOsYZ;
+using SdoTransfers;
+
 
 namespace Framing
 {
@@ -24,9 +23,9 @@ namespace Framing
 		{
 			if (frame[0] == AbortCommand)
 			{
-				lPN8Zf3Sbw = ParseStep.AbortReceived;
-				pMu8Q4hXc0 = FrameState.Aborted;
-				dp = yvk8tjE258(frame);
+				nextStep = ParseStep.AbortReceived;
+				state = FrameState.Aborted;
+				abortCode = ReadAbortCode(frame);
 				return false;
 			}
 
@@ -34,9 +33,9 @@ namespace Framing
 			// cause a mismatch.
 			if ((frame[0] & commandMask) != expectedCommand)
 			{
-				lPN8Zf3Sbw = ParseStep.SendAbort;
-				pMu8Q4hXc0 = FrameState.Aborted;
-				dp = AbortInvalidCommand;
+				nextStep = ParseStep.SendAbort;
+				state = FrameState.Aborted;
+				abortCode = AbortInvalidCommand;
 				return false;
 			}
 
@@ -45,9 +44,9 @@ namespace Framing
 			// duplicated segment.
 			if (toggleSet != toggle)
 			{
-				lPN8Zf3Sbw = ParseStep.SendAbort;
-				pMu8Q4hXc0 = FrameState.Aborted;
-				dp = AbortToggleNotAlternated;
+				nextStep = ParseStep.SendAbort;
+				state = FrameState.Aborted;
+				abortCode = AbortToggleNotAlternated;
 				return false;
 			}
 

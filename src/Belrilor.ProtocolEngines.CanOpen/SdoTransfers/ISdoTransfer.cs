@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using g8dXbGs51r99qVBUCG;
 
 namespace SdoTransfers
 {

@@ -1,4 +1,4 @@
-namespace iKyItCaYNFXGOaADAC
+namespace SdoTransfers
 {
 	/// <summary>
 	/// The next step of an SDO transfer after a frame has been parsed.

@@ -1,4 +1,4 @@
-namespace g8dXbGs51r99qVBUCG
+namespace SdoTransfers
 {
 	/// <summary>
 	/// The state of an SDO transfer.

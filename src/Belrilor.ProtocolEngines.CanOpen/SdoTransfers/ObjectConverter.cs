@@ -1,7 +1,4 @@
-using g8dXbGs51r99qVBUCG;
-using iKyItCaYNFXGOaADAC;
-
-namespace PUv5wE9hTWVEilOsYZ
+namespace SdoTransfers
 {
 	/// <summary>
 	/// Base of the SDO frame parsers and checksums: the parse step, the frame state and the abort
@@ -12,22 +9,22 @@ namespace PUv5wE9hTWVEilOsYZ
 		/// <summary>
 		/// The next step of the transfer.
 		/// </summary>
-		protected ParseStep lPN8Zf3Sbw;
+		protected ParseStep nextStep;
 
 		/// <summary>
 		/// The state of the transfer.
 		/// </summary>
-		protected FrameState pMu8Q4hXc0;
+		protected FrameState state;
 
 		/// <summary>
 		/// The abort code of the transfer.
 		/// </summary>
-		protected long dp;
+		protected long abortCode;
 
 		/// <summary>
 		/// Reads the abort code of an SDO abort frame: bytes 4 to 7, least significant first.
 		/// </summary>
-		protected static long yvk8tjE258(byte[] frame)
+		protected static long ReadAbortCode(byte[] frame)
 		{
 			return (long)frame[4] | ((long)frame[5] << 8) | ((long)frame[6] << 16) | ((long)frame[7] << 24);
 		}
