@@ -135,7 +135,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
 
       msg = new CanMessage();
       msg.SetData(data);
-      msg.CanId = new CanId(0x000, false);// standard CAN message ID for NMT communication is always 0x000
+      msg.CanId = new CanId(CobIds.CobIdValues.NmtCobId, false);// standard CAN message ID for NMT communication is always 0x000
       // This requests that the sent frame is also delivered back to the local receivers.
       msg.SelfReceptionRequest = true;
 

@@ -706,9 +706,9 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
 
       // Check the transmit format.
       if(use29Bit)
-        message.CanId = new CanId(128, true); // 29-bit CAN-ID.
+        message.CanId = new CanId(CobIds.CobIdValues.SyncCobId, true); // 29-bit CAN-ID.
       else
-        message.CanId = new CanId(128, false); // 11-bit CAN-ID.
+        message.CanId = new CanId(CobIds.CobIdValues.SyncCobId, false); // 11-bit CAN-ID.
 
       // Transmit the SYNC without the optional byte by default.
       data = new byte[0];

@@ -198,7 +198,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                         CanMessage msg = new CanMessage();
                         // A remote frame on the node's error control identifier with one data byte
                         // asks the node for its guarding reply.
-                        msg.CanId = new CanId(0x700 + current.NodeId, false);
+                        msg.CanId = new CanId(CobIds.CobIdValues.HeartbeatCobId + current.NodeId, false);
                         msg.DataLength = 1;
                         msg.RemoteTransmissionRequest = true;
                         msg.SelfReceptionRequest = true;
@@ -471,7 +471,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                 NmtErrorControlEntry newEntry = new NmtErrorControlEntry(nodeId, NmtErrorControlType.Guarding, false, consumerTime, producerTime, lifetimeFactor);
 
                 CanId[] nodeGuardAdd = new CanId[1];
-                nodeGuardAdd[0] = new CanId(0x700 + nodeId, false);
+                nodeGuardAdd[0] = new CanId(CobIds.CobIdValues.HeartbeatCobId + nodeId, false);
                 int index = -1;
                 bool isContained = false;
 
@@ -529,7 +529,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                 NmtErrorControlEntry newEntry = new NmtErrorControlEntry(nodeId, NmtErrorControlType.Heartbeat, false, consumerTime, 0, 0);
 
                 CanId[] heartbtAdd = new CanId[1];
-                heartbtAdd[0] = new CanId(0x700 + nodeId, false);
+                heartbtAdd[0] = new CanId(CobIds.CobIdValues.HeartbeatCobId + nodeId, false);
                 int index = -1;
                 bool isContained = false;
 
@@ -576,7 +576,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
 
                 CanId[] nodeGuardDel = null;
                 NmtErrorControlEntry entry = null;
-                CanId canId = new CanId(0x700 + nodeId, false);
+                CanId canId = new CanId(CobIds.CobIdValues.HeartbeatCobId + nodeId, false);
 
                 // An unknown node id is ignored without an exception and raises no notification.
                 lock (m_entries)
