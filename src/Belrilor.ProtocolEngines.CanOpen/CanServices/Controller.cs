@@ -184,11 +184,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetUniqueHardwareId(object o)
+        internal static object GetUniqueHardwareId(object device)
         {
             // Throws InvalidCastException when the argument is not an IVciDevice, and
             // NullReferenceException when it is null.
-            return ((IVciDevice)o).UniqueHardwareId;
+            return ((IVciDevice)device).UniqueHardwareId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,29 +198,30 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static short GetPortNumber(object o)
+        internal static short GetPortNumber(object controller)
         {
-            return ((Controller)o).PortNumber;
+            return ((Controller)controller).PortNumber;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool CompareParameters(object o, object obj, short portNumber)
+        internal static bool CompareParameters(object controller, object uniqueHardwareId, short portNumber)
         {
-            return ((Controller)o).EqualsParameters(obj, portNumber);
+            return ((Controller)controller).EqualsParameters(uniqueHardwareId, portNumber);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool GuidsEqual(Guid o, Guid obj)
+        internal static bool GuidsEqual(Guid left, Guid right)
         {
-            return o == obj;
+            return left == right;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool StringsEqual(object o, object obj)
+        internal static bool StringsEqual(object left, object right)
         {
             // String equality is ordinal and case-sensitive, so ids differing only in case do not
             // match.
-            return (string)o == (string)obj;
+            return (string)left == (string)right;
+
         }
     }
 }

@@ -19,11 +19,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
         public event ListChangedEventHandler ListChanged;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void OnListChanged(ListChangedEventArgs o)
+        internal void OnListChanged(ListChangedEventArgs e)
         {
             // A null argument is refused before any handler runs, so subscribers never receive a
             // null change record.
-            if (o == null) throw new ArgumentNullException(ResourceLoader.ReadEncodedString(6918), ResourceLoader.ReadEncodedString(6924));
+            if (e == null) throw new ArgumentNullException(ResourceLoader.ReadEncodedString(6918), ResourceLoader.ReadEncodedString(6924));
             // The event field is read twice, once to test it and once to raise it; an unsubscribe
             // between the two reads can leave it null, and that failure is swallowed by the catch
             // below.
@@ -39,11 +39,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
                         // BeginInvoke queues the handler on the control's thread and returns at
                         // once, so bound controls are touched only on the thread that owns them;
                         // the caller does not wait for the handler to finish.
-                        invokeControl.BeginInvoke(ListChanged, new object[] { this, o });
+                        invokeControl.BeginInvoke(ListChanged, new object[] { this, e });
                     }
                     else
                     {
-                        ListChanged(this, o);
+                        ListChanged(this, e);
                     }
                 }
                 catch

@@ -738,8 +738,8 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
         /// <summary>
         /// Notifies all clients of changes to the collection.
         /// </summary>
-        /// <param name="o">The list changed event arguments.</param>
-        internal void OnListChanged(ListChangedEventArgs o)
+        /// <param name="e">The list changed event arguments.</param>
+        internal void OnListChanged(ListChangedEventArgs e)
         {
             // The handler field is read without the lock used by the synchronized add and remove
             // accessors; a handler list changed between the null check and the call is not seen.
@@ -755,13 +755,13 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                     // returns before any handler has run.
                     if (control == null)
                     {
-                        listChanged(this, o);
+                        listChanged(this, e);
                         return;
                     }
                     // The current handler list and the event arguments are passed by reference, so
                     // handlers see the entry state at the time they run on the user interface
                     // thread, not at the time of the call.
-                    control.BeginInvoke(listChanged, new object[] { this, o });
+                    control.BeginInvoke(listChanged, new object[] { this, e });
                 }
                 catch
                 {

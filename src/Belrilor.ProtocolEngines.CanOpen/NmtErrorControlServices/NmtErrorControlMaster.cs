@@ -271,37 +271,37 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
         /// <summary>
         /// Serving the guarding and heartbeat messages at the master.
         /// </summary>
-        /// <param name="o">CanAccess message.</param>
-        private void ProcessCanMessage(CanMessage o)
+        /// <param name="message">CanAccess message.</param>
+        private void ProcessCanMessage(CanMessage message)
         {
             // Called under the lock on m_entries from the timer callback.
-            NmtErrorControlEntry tmpEntry = null;
+            NmtErrorControlEntry entry = null;
 
             // Frames for identifiers without an entry are filtered out of the queue, so they are
             // not read again.
-            if (!m_entries.TryGetValue(o.CanId, out tmpEntry) || tmpEntry == null)
+            if (!m_entries.TryGetValue(message.CanId, out entry) || entry == null)
             {
                 CanId[] canIds = new CanId[1];
-                canIds[0] = o.CanId;
+                canIds[0] = message.CanId;
                 m_messageQueue.DisableCanIds(canIds);
                 return;
             }
 
-            switch (tmpEntry.MonitoringType)
+            switch (entry.MonitoringType)
             {
                 case NmtErrorControlType.Heartbeat:
-                    ProcessHeartbeatPacket(o, tmpEntry);
+                    ProcessHeartbeatPacket(message, entry);
                     break;
 
                 case NmtErrorControlType.Guarding:
-                    ProcessNodeGuardingPacket(o, tmpEntry);
+                    ProcessNodeGuardingPacket(message, entry);
                     break;
 
                 // Entries without a monitoring type are dropped as soon as a frame for them
                 // arrives; no notification is raised for this removal.
                 case NmtErrorControlType.None:
                 default:
-                    m_entries.Remove(o.CanId);
+                    m_entries.Remove(message.CanId);
                     break;
             }
         }
@@ -311,34 +311,34 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
         /// <summary>
         /// Processes a received heartbeat message at the master.
         /// </summary>
-        /// <param name="o">Received CAN message.</param>
-        private void ProcessHeartbeatPacket(CanMessage o, NmtErrorControlEntry tmpEntry)
+        /// <param name="message">Received CAN message.</param>
+        private void ProcessHeartbeatPacket(CanMessage message, NmtErrorControlEntry entry)
         {
             // Bit 7 is masked off; the lower seven bits of the first byte hold the reported NMT
             // state.
-            DeviceNmtState curState = (DeviceNmtState)(o[0] & 0x7F);
+            DeviceNmtState curState = (DeviceNmtState)(message[0] & 0x7F);
             bool changed = false;
 
-            if (tmpEntry.NmtState != curState)                  // NMT state mismatch!
+            if (entry.NmtState != curState)                  // NMT state mismatch!
             {
-                tmpEntry.NmtState = curState;                   // update internal node state
+                entry.NmtState = curState;                   // update internal node state
                 changed = true;
             }
 
             // Any heartbeat reloads the consumer countdown, whether or not the state changed.
-            tmpEntry.ConsumerCountdown = tmpEntry.ConsumerTime;          // refresh heartbeat monitoring timer
+            entry.ConsumerCountdown = entry.ConsumerTime;          // refresh heartbeat monitoring timer
 
             // MonitoringError is set once, by the first heartbeat reporting a nonzero state, and
             // is cleared only by ResetEntry.
-            if (!tmpEntry.MonitoringError && (int)tmpEntry.NmtState != 0)
+            if (!entry.MonitoringError && (int)entry.NmtState != 0)
             {
-                tmpEntry.MonitoringError = true;
+                entry.MonitoringError = true;
                 changed = true;
             }
 
-            if (changed && !m_beginInvokes.ContainsKey(m_entries.Values.IndexOf(tmpEntry)))
+            if (changed && !m_beginInvokes.ContainsKey(m_entries.Values.IndexOf(entry)))
             {
-                m_beginInvokes.Add(m_entries.Values.IndexOf(tmpEntry), tmpEntry.Clone() as NmtErrorControlEntry);
+                m_beginInvokes.Add(m_entries.Values.IndexOf(entry), entry.Clone() as NmtErrorControlEntry);
             }
         }
 
@@ -346,54 +346,54 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
         /// <summary>
         /// Processes a received node guarding message at the master.
         /// </summary>
-        /// <param name="o">Received CAN message.</param>
-        private void ProcessNodeGuardingPacket(CanMessage o, NmtErrorControlEntry tmpEntry)
+        /// <param name="message">Received CAN message.</param>
+        private void ProcessNodeGuardingPacket(CanMessage message, NmtErrorControlEntry entry)
         {
             // Bit 7 of the first byte is the toggle bit and the lower seven bits hold the NMT
             // state.
-            bool toggleBit = (o[0] & 0x80) == 0x80;
+            bool toggleBit = (message[0] & 0x80) == 0x80;
             bool changed = false;
-            DeviceNmtState curState = (DeviceNmtState)(o[0] & 0x7F);
+            DeviceNmtState curState = (DeviceNmtState)(message[0] & 0x7F);
 
             // A reply whose toggle bit differs from the stored one flips the stored bit, so the
             // next reply is expected to alternate again.
-            if (toggleBit != tmpEntry.ToggleState)
+            if (toggleBit != entry.ToggleState)
             {
-                tmpEntry.ToggleState = !tmpEntry.ToggleState;
+                entry.ToggleState = !entry.ToggleState;
 
-                if (!tmpEntry.MonitoringError)
+                if (!entry.MonitoringError)
                 {
-                    tmpEntry.MonitoringError = true;
+                    entry.MonitoringError = true;
                     changed = true;
                 }
             }
-            else if (!tmpEntry.MonitoringError)
+            else if (!entry.MonitoringError)
             {
-                ResetEntry(tmpEntry);
+                ResetEntry(entry);
                 changed = true;
             }
             else
             {
-                tmpEntry.MonitoringError = false;
+                entry.MonitoringError = false;
                 changed = true;
             }
 
-            if (tmpEntry.NmtState != curState)
+            if (entry.NmtState != curState)
             {
-                tmpEntry.NmtState = curState;
+                entry.NmtState = curState;
                 changed = true;
             }
 
             // The notification is queued before the countdowns are reloaded, so the clone still
             // holds the countdowns as they were at reception.
-            if (changed && !m_beginInvokes.ContainsKey(m_entries.Values.IndexOf(tmpEntry)))
+            if (changed && !m_beginInvokes.ContainsKey(m_entries.Values.IndexOf(entry)))
             {
-                m_beginInvokes.Add(m_entries.Values.IndexOf(tmpEntry), tmpEntry.Clone() as NmtErrorControlEntry);
+                m_beginInvokes.Add(m_entries.Values.IndexOf(entry), entry.Clone() as NmtErrorControlEntry);
             }
 
             // Any reply, valid toggle or not, restarts the consumer period and the full lifetime.
-            tmpEntry.ConsumerCountdown = tmpEntry.ConsumerTime;
-            tmpEntry.LifetimeCountdown = tmpEntry.LifetimeFactor;
+            entry.ConsumerCountdown = entry.ConsumerTime;
+            entry.LifetimeCountdown = entry.LifetimeFactor;
         }
 
 
