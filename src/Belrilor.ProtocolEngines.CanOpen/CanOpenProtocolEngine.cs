@@ -15,29 +15,29 @@ namespace Belrilor.ProtocolEngines.CanOpen
 		/// Created in the public constructor and disposed last in Dispose, after every service that
 		/// was built on it.
 		/// </summary>
-		private Belrilor.ProtocolEngines.CanOpen.CanServices.CanAccess    canAccess0;
+		private Belrilor.ProtocolEngines.CanOpen.CanServices.CanAccess    canAccess;
 
-		private Belrilor.ProtocolEngines.CanOpen.LssServices.LssMaster    lssAccess0;
+		private Belrilor.ProtocolEngines.CanOpen.LssServices.LssMaster    lssAccess;
 
-		private Belrilor.ProtocolEngines.CanOpen.NetworkServices.NmtMaster     nmtMaster0;
+		private Belrilor.ProtocolEngines.CanOpen.NetworkServices.NmtMaster     nmtMaster;
 
-        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer emcyConsumer0;
+        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer emcyConsumer;
 
-        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.SyncProducer  syncProducer0;
+        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.SyncProducer  syncProducer;
 
-        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.TimestampProducer syncTsProducer0;
+        private Belrilor.ProtocolEngines.CanOpen.NetworkServices.TimestampProducer syncTsProducer;
 
-        private Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices.NmtErrorControlMaster nmtErrControl0;
+        private Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices.NmtErrorControlMaster nmtErrControl;
 
-        private Belrilor.ProtocolEngines.CanOpen.PdoServices.PdoProducerConsumer  pdoProducerConsumer0;
+        private Belrilor.ProtocolEngines.CanOpen.PdoServices.PdoProducerConsumer  pdoProducerConsumer;
 
-        private Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient sdoClient0;
+        private Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient sdoClient;
 
         /// <summary>
         /// Set only after all services have been shut down; once true, every property getter throws
         /// ObjectDisposedException.
         /// </summary>
-        private bool disposed0 = false;
+        private bool disposed = false;
 		#endregion
 
 		#region public Properties
@@ -53,9 +53,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return canAccess0;
+					return canAccess;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -71,9 +71,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return lssAccess0;
+					return lssAccess;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -89,9 +89,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return nmtMaster0;
+					return nmtMaster;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -107,9 +107,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return emcyConsumer0;
+					return emcyConsumer;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -125,9 +125,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return syncProducer0;
+					return syncProducer;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -143,9 +143,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return syncTsProducer0;
+					return syncTsProducer;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -161,9 +161,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return nmtErrControl0;
+					return nmtErrControl;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -179,9 +179,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return pdoProducerConsumer0;
+					return pdoProducerConsumer;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -196,9 +196,9 @@ namespace Belrilor.ProtocolEngines.CanOpen
 				System.Threading.Monitor.Enter(syncObject);
 				try
 				{
-					if (disposed0)
+					if (disposed)
 						throw new System.ObjectDisposedException(this.ToString());
-					return sdoClient0;
+					return sdoClient;
 				}
 				finally { System.Threading.Monitor.Exit(syncObject); } 
 			}
@@ -234,34 +234,34 @@ namespace Belrilor.ProtocolEngines.CanOpen
             // The bus starts at the 125 kBit rate and allows standard, extended and error frames
             // together, whatever use29Bit says; use29Bit reaches only the SYNC and timestamp
             // producers.
-            canAccess0 = new CanServices.CanAccess(syncronizationControl, CanBitrate.Cia125KBit, CanServices.CanOperatingModes.Standard
+            canAccess = new CanServices.CanAccess(syncronizationControl, CanBitrate.Cia125KBit, CanServices.CanOperatingModes.Standard
                                                                                        | CanServices.CanOperatingModes.Extended
                                                                                        | CanServices.CanOperatingModes.ErrFrame);
 			// Every service below takes this same CanAccess instance, so it has to exist before
 			// any of them is created.
-			lssAccess0 = new Belrilor.ProtocolEngines.CanOpen.LssServices.LssMaster(canAccess0, syncronizationControl, 500);
+			lssAccess = new Belrilor.ProtocolEngines.CanOpen.LssServices.LssMaster(canAccess, syncronizationControl, 500);
 
             // Protocol-Services
-            nmtMaster0              = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.NmtMaster(canAccess0);
-			syncProducer0           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.SyncProducer(canAccess0, 500L, use29Bit, syncronizationControl);
-			syncTsProducer0         = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.TimestampProducer(canAccess0, use29Bit);
-			emcyConsumer0           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer(canAccess0, (short)10, syncronizationControl);
-            pdoProducerConsumer0    = new Belrilor.ProtocolEngines.CanOpen.PdoServices.PdoProducerConsumer(canAccess0, syncronizationControl);
+            nmtMaster              = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.NmtMaster(canAccess);
+			syncProducer           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.SyncProducer(canAccess, 500L, use29Bit, syncronizationControl);
+			syncTsProducer         = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.TimestampProducer(canAccess, use29Bit);
+			emcyConsumer           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer(canAccess, (short)10, syncronizationControl);
+            pdoProducerConsumer    = new Belrilor.ProtocolEngines.CanOpen.PdoServices.PdoProducerConsumer(canAccess, syncronizationControl);
             // The number of parallel SDO channels comes from the caller; the other numeric
             // arguments are fixed here.
-            sdoClient0              = new Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient(canAccess0, 500, (short)64, parallelSdoChannels, syncronizationControl);
-            nmtErrControl0          = new Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices.NmtErrorControlMaster(canAccess0, syncronizationControl);
+            sdoClient              = new Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient(canAccess, 500, (short)64, parallelSdoChannels, syncronizationControl);
+            nmtErrControl          = new Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices.NmtErrorControlMaster(canAccess, syncronizationControl);
 		}
 
 		//-----------------------------------------------------------------------
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "lssAccess0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "nmtMaster0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "emcyConsumer0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "syncProducer0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "syncTsProducer0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "nmtErrControl0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "pdoProducerConsumer0")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "sdoClient0")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "lssAccess")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "nmtMaster")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "emcyConsumer")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "syncProducer")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "syncTsProducer")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "nmtErrControl")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "pdoProducerConsumer")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "sdoClient")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2002:DoNotLockOnObjectsWithWeakIdentity", MessageId = "syncObject")]
         public virtual void Dispose()
 		{
@@ -271,26 +271,26 @@ namespace Belrilor.ProtocolEngines.CanOpen
 			{
 				// A second call does nothing, because the flag is only set once the whole sequence
 				// has run.
-				if(!disposed0)
+				if(!disposed)
 				{
                     // Protocols
-					nmtErrControl0.Dispose();
-					sdoClient0.Dispose();
-					pdoProducerConsumer0.Dispose();
-					emcyConsumer0.Dispose();
-					syncTsProducer0.Dispose();
-					// The SYNC producer is stopped through Dispose2 and the NMT master through
-					// Shutdown, not through Dispose.
-					syncProducer0.Dispose2();
-					nmtMaster0.Shutdown();
-					lssAccess0.Dispose();
+					nmtErrControl.Dispose();
+					sdoClient.Dispose();
+					pdoProducerConsumer.Dispose();
+					emcyConsumer.Dispose();
+					syncTsProducer.Dispose();
+					// The NMT master is stopped through Shutdown, not through Dispose.
+
+					syncProducer.Dispose();
+					nmtMaster.Shutdown();
+					lssAccess.Dispose();
 
 					// Dispose CanAccess here, because it is used in d'tor of often used protocols above
-					canAccess0.Dispose();
+					canAccess.Dispose();
 
 					// If any service throws while disposing, this line is never reached, and the
 					// next Dispose call starts the whole sequence again.
-					disposed0 = true;
+					disposed = true;
 				}
 			}
 		}

@@ -649,7 +649,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NetworkServices
     /// <summary>
     /// Releases the resources used by this object.
     /// </summary>
-    internal void Dispose2()
+    internal void Dispose()
     {
       // The timer is disposed under the same lock as the disposed flag, so after this block every
       // property and SendSync throws ObjectDisposedException and no new work starts.
