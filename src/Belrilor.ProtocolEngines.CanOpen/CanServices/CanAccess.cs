@@ -342,7 +342,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         /// holding syncObject. Once disposed it returns without sending, where the public members
         /// throw instead.
         /// </summary>
-        internal void SendMessage2(CanMessage message, MessageQueue queue)
+        internal void SendMessage(CanMessage message, MessageQueue queue)
         {
             lock (syncObject)
             {

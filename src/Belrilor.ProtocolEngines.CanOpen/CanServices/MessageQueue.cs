@@ -42,7 +42,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         /// <param name="message">The message to send.</param>
         public virtual void WriteCanMessage(CanMessage message)
         {
-            this.GetCanAccess().SendMessage2(message, this);
+            this.GetCanAccess().SendMessage(message, this);
         }
 
         /// <summary>Takes the oldest received message out of the queue.</summary>
