@@ -245,11 +245,11 @@ namespace Belrilor.ProtocolEngines.CanOpen
             nmtMaster              = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.NmtMaster(canAccess);
 			syncProducer           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.SyncProducer(canAccess, 500L, use29Bit, syncronizationControl);
 			syncTsProducer         = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.TimestampProducer(canAccess, use29Bit);
-			emcyConsumer           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer(canAccess, (short)10, syncronizationControl);
+			emcyConsumer           = new Belrilor.ProtocolEngines.CanOpen.NetworkServices.EmergencyConsumer(canAccess, 10, syncronizationControl);
             pdoProducerConsumer    = new Belrilor.ProtocolEngines.CanOpen.PdoServices.PdoProducerConsumer(canAccess, syncronizationControl);
             // The number of parallel SDO channels comes from the caller; the other numeric
             // arguments are fixed here.
-            sdoClient              = new Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient(canAccess, 500, (short)64, parallelSdoChannels, syncronizationControl);
+            sdoClient              = new Belrilor.ProtocolEngines.CanOpen.SdoServices.SdoClient(canAccess, 500, 64, parallelSdoChannels, syncronizationControl);
             nmtErrControl          = new Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices.NmtErrorControlMaster(canAccess, syncronizationControl);
 		}
 

@@ -682,7 +682,7 @@ namespace CanLines
 				
         // Listens for up to 1000 with each CiA bit rate from the table; the returned index selects
         // the matching entry of the parallel CanBitrate table.
-        index = m_hwctrl.DetectBaud((ushort)1000, btr);
+        index = m_hwctrl.DetectBaud(1000, btr);
         // Every index of the table counts as detected, the first entry included.
         if (index >= 0)
           bitrate = bitrates[index];

@@ -459,11 +459,11 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                 }
                 else if ((consumerTime < 1) || (consumerTime > 65535))
                 {
-                    throw new ArgumentOutOfRangeException("consumerTime", "Argument must be between 1 and " + (ushort)65535);
+                    throw new ArgumentOutOfRangeException("consumerTime", "Argument must be between 1 and " + 65535);
                 }
                 else if ((producerTime < 1) || (producerTime > 65535))
                 {
-                    throw new ArgumentOutOfRangeException("producerTime", "Argument must be between 1 and " + (ushort)65535);
+                    throw new ArgumentOutOfRangeException("producerTime", "Argument must be between 1 and " + 65535);
                 }
 
                 // Only the parameters are checked above; replacing an existing node entry is
@@ -521,7 +521,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.NmtErrorControlServices
                 }
                 else if ((consumerTime < 1) || (consumerTime > 65535))
                 {
-                    throw new ArgumentOutOfRangeException("consumerTime", "Argument must be between 1 and " + (ushort)65535);
+                    throw new ArgumentOutOfRangeException("consumerTime", "Argument must be between 1 and " + 65535);
                 }
 
                 // Heartbeat entries have no producer time and no lifetime factor; only the
