@@ -767,7 +767,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
         /// Calls are compiled in only when DEBUG is defined, as with HelpTransmitMessage.
         /// </summary>
         [Conditional("DEBUG")]
-        private static void RHandleReceivedMessage(Belrilor.Vci3.Bal.Can.CanMessage message)
+        private static void HelpReceiveMessage(Belrilor.Vci3.Bal.Can.CanMessage message)
         {
             string data = "";
 
