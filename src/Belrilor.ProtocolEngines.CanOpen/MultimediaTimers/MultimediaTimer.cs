@@ -3,11 +3,11 @@ namespace MultimediaTimers {
 	internal class MultimediaTimer : Core.ManagedBase, IDisposable {
 		private delegate void MultimediaTimerCallback(int id, int msg, int user, int param1, int param2);
 		[System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "timeSetEvent")]
-		private static extern int TimeSetEvent(int p0, int p1, MultimediaTimer.MultimediaTimerCallback p2, int p3, int p4);
+		private static extern int TimeSetEvent(int delay, int resolution, MultimediaTimer.MultimediaTimerCallback callback, int user, int eventType);
 		[System.Runtime.InteropServices.DllImport("winmm.dll", EntryPoint = "timeKillEvent")]
-		private static extern int TimeKillEvent(int p0);
-		private object elapsedHandler;
-		private object timerCallback;
+		private static extern int TimeKillEvent(int timerId);
+		private Callbacks.ActionHandler elapsedHandler;
+		private MultimediaTimer.MultimediaTimerCallback timerCallback;
 		private int timerId;
 		private bool disposed;
 		public MultimediaTimer(Callbacks.ActionHandler onTimerElapsed, int periodMs) {
@@ -18,7 +18,7 @@ namespace MultimediaTimers {
 			// Periodic event (last argument 1) with resolution 0; a returned id of 0 means the
 			// timer was not created. Without winmm there is no multimedia timer either.
 			try {
-				timerId = TimeSetEvent(periodMs, 0, (MultimediaTimer.MultimediaTimerCallback)timerCallback, 0, 1);
+				timerId = TimeSetEvent(periodMs, 0, timerCallback, 0, 1);
 			} catch (DllNotFoundException) {
 				timerId = 0;
 			}
@@ -36,12 +36,13 @@ namespace MultimediaTimers {
 				GC.SuppressFinalize(this);
 			}
 		}
-		private void OnTimerTick(int _, int _1, int _2, int _3, int _4) {
+		private void OnTimerTick(int id, int msg, int user, int param1, int param2) {
 			// Exceptions from the handler are swallowed so they never escape into the winmm
 			// callback thread.
 			if (elapsedHandler != null) {
 				try {
-					((Callbacks.ActionHandler)elapsedHandler).Invoke();
+					elapsedHandler.Invoke();
+
 				} catch {}
 			}
 		}

@@ -4,15 +4,14 @@ namespace ThreadWorkers {
 	internal class WorkerThread : Core.ManagedBase, IDisposable {
 		private Thread thread;
 		private int periodMs;
-		private object elapsedHandler;
+		private Callbacks.ActionHandler elapsedHandler;
 		private bool disposed;
 		public WorkerThread(Callbacks.ActionHandler onTimerElapsed, int periodMs) {
 			// A period below 1 ms would make the loop spin without sleeping.
 			if (periodMs < 1) {
 				throw new ArgumentException(ResourceLoading.ResourceLoader.ReadEncodedString(15242), ResourceLoading.ResourceLoader.ReadEncodedString(15322));
 			}
-			ThreadStart job = new ThreadStart(Run);
-			thread = new Thread(job);
+			thread = new Thread(new ThreadStart(Run));
 			thread.Priority = ThreadPriority.Highest;
 			elapsedHandler = onTimerElapsed;
 			this.periodMs = periodMs;
@@ -36,7 +35,8 @@ namespace ThreadWorkers {
 				Thread.Sleep(periodMs);
 				if (elapsedHandler != null) {
 					try {
-						((Callbacks.ActionHandler)elapsedHandler).Invoke();
+						elapsedHandler.Invoke();
+
 					}
 					catch { }
 				}
