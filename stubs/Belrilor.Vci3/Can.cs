@@ -92,21 +92,18 @@ namespace Belrilor.Vci3.Bal.Can
 
         public byte this[int index]
         {
-            get { return get_Data(index); }
-            set { set_Data(index, value); }
+            get
+            {
+                CheckIndex(index);
+                return (byte)(data >> (8 * index));
+            }
+            set
+            {
+                CheckIndex(index);
+                data = (data & ~(0xFFUL << (8 * index))) | ((ulong)value << (8 * index));
+            }
         }
 
-        public byte get_Data(int index)
-        {
-            CheckIndex(index);
-            return (byte)(data >> (8 * index));
-        }
-
-        public void set_Data(int index, byte value)
-        {
-            CheckIndex(index);
-            data = (data & ~(0xFFUL << (8 * index))) | ((ulong)value << (8 * index));
-        }
 
         public void Clear()
         {

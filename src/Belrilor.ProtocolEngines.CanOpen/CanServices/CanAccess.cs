@@ -776,7 +776,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                 {
                     data += ResourceLoading.ResourceLoader.ReadEncodedString(1576);
                 }
-                data += message.get_Data(iCount).ToString(ResourceLoading.ResourceLoader.ReadEncodedString(1582));
+                data += message[iCount].ToString(ResourceLoading.ResourceLoader.ReadEncodedString(1582));
             }
         }
 

@@ -27,7 +27,7 @@ namespace TypeConverters
 			// Only the first DataLength bytes are copied; bytes past that keep the defaults of the
 			// new message.
 			for (int i = 0; i < canMessage.DataLength; i++)
-				res.set_Data(i, canMessage[i]);
+				res[i] = canMessage[i];
 			// The time stamp is narrowed to uint on the way out.
 			res.TimeStamp                    = (uint)canMessage.TimeStamp;
 			res.FrameType                    = (Belrilor.Vci3.Bal.Can.CanMsgFrameType)canMessage.FrameType;
@@ -44,7 +44,7 @@ namespace TypeConverters
 			res.CanId                    = new Belrilor.ProtocolEngines.CanOpen.CanId((int)canMessage.Identifier, canMessage.ExtendedFrameFormat);
 			res.DataLength               = canMessage.DataLength;
 			for (int i = 0; i < canMessage.DataLength; i++)
-				res[i] = canMessage.get_Data(i);
+				res[i] = canMessage[i];
 			res.TimeStamp                = canMessage.TimeStamp;
 			res.FrameType                = (Belrilor.ProtocolEngines.CanOpen.CanMsgFrameType)canMessage.FrameType;
 			res.RemoteTransmissionRequest= canMessage.RemoteTransmissionRequest;
