@@ -239,7 +239,7 @@ namespace Belrilor.ProtocolEngines.CanOpen.CanServices
                         this.receiveThread.Abort();
                         this.receiveThread.Join();
                     }
-                    catch (System.Threading.ThreadStateException e)
+                    catch (System.Threading.ThreadStateException)
                     {
                     }
 
