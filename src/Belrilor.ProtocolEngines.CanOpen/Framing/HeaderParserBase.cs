@@ -9,12 +9,6 @@ namespace Framing
 
 		private const byte ToggleBit = 0x10;
 
-		// Abort code: toggle bit not alternated.
-		private const long AbortToggleNotAlternated = 0x05030000L;
-
-		// Abort code: command specifier not valid or unknown.
-		private const long AbortInvalidCommand = 0x05040001L;
-
 		protected bool expedited;
 
 		protected bool toggle;
@@ -35,7 +29,7 @@ namespace Framing
 			{
 				nextStep = ParseStep.SendAbort;
 				state = FrameState.Aborted;
-				abortCode = AbortInvalidCommand;
+				abortCode = SdoAbortCodes.InvalidCommandSpecifier;
 				return false;
 			}
 
@@ -46,7 +40,8 @@ namespace Framing
 			{
 				nextStep = ParseStep.SendAbort;
 				state = FrameState.Aborted;
-				abortCode = AbortToggleNotAlternated;
+				abortCode = SdoAbortCodes.ToggleBitNotAlternated;
+
 				return false;
 			}
 
